@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[RequireComponent (typeof(Rigidbody))]
+public class RigidbodySleepOnAwake : MonoBehaviour {
+	public void Awake() {
+		rigidbody.Sleep();
+	}
+}

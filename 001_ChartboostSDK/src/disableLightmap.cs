@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class disableLightmap : MonoBehaviour {
+	
+	void Start () {
+		renderer.lightmapIndex = 255;
+	}
+}

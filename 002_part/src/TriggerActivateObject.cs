@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Collections;
+using System;
+
+[System.Serializable]
+public class TriggerActivateObject : MonoBehaviour
+{
+	
+	public float wait;
+	public GameObject @event;
+	
+	public TriggerActivateObject() //constructor
+	{
+	}
+	
+	
+	public virtual IEnumerator OnTriggerEnter()
+	{
+		Destroy(GetComponent<Collider>());
+		yield return new WaitForSeconds(wait);
+		@event.gameObject.SetActive(true);
+		
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+[System.Serializable]
+public class ChatEntry
+{
+    public string sender = "";
+    public string text = "";
+
+    public bool mine = true;
+}
