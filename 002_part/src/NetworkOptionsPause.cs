@@ -121,6 +121,105 @@ public class NetworkOptionsPause : MonoBehaviour
         }
     }
 
+    public virtual void OnGUI()
+    {
+        if (showGUI)
+        {
+            GUI.skin = customSkinM;
+            GUI.Label(new Rect(50 * widthScale, 0 * heightScale, 300 * widthScale, 30 * heightScale), adventureText[0], customSkinM.customStyles[10]);
+            GUI.Label(new Rect(50 * widthScale, 30 * heightScale, 300 * widthScale, 30 * heightScale), adventureText[1], customSkinM.customStyles[10]);
+            if (showMenu)
+            {
+                //unpause
+                GUI.skin = customSkinPauseHighlighted;
+                if (GUI.Button(new Rect(0 * widthScale, 0 * heightScale, 45 * heightScale, 45 * heightScale), string.Empty) || Input.GetKeyDown(KeyCode.JoystickButton7) || Input.GetKeyDown(KeyCode.P))
+                {
+                    if (hasWaited)
+                    {
+                        doMe();
+                        staticC.pauseSpeed = 1;
+                        showMenu = false;
+                        Screen.lockCursor = true;
+                        staticC.canLock = true;
+                        StartCoroutine(waitPress());
+                        StartCoroutine(wait());
+                    }
+                }
+                GUI.skin = customSkin;
+                //QUIT
+                if (GUI.Button(new Rect(360 * widthScale, 0 * heightScale, 120 * widthScale, 40 * heightScale), exit + " X") && hasWaited)
+                {
+                    doMe();
+                    save();
+                    StartCoroutine(buQuit());
+                    StartCoroutine(wait());
+                }
+            }
+            else
+            {
+                //pause
+                GUI.skin = customSkinPause;
+                if (GUI.Button(new Rect(0 * widthScale, 0 * heightScale, 45 * heightScale, 45 * heightScale), string.Empty) || Input.GetKeyDown(KeyCode.JoystickButton7) || Input.GetKeyDown(KeyCode.P))
+                {
+                    if (hasWaited)
+                    {
+                        doMe();
+                        staticC.pauseSpeed = 0;
+                        showMenu = true;
+                        Screen.lockCursor = false;
+                        staticC.canLock = false;
+                        StartCoroutine(wait());
+                    }
+                }
+                //CHAT and EMOTES
+                GUI.skin = customSkinM;
+                if (GUI.Button(new Rect(0 * widthScale, 275 * heightScale, 45 * heightScale, 45 * heightScale), string.Empty, "chat"))
+                {
+                    showChat = !showChat;
+                }
+                if (GUI.Button(new Rect(435 * widthScale, 275 * heightScale, 45 * heightScale, 45 * heightScale), string.Empty, guighost) && !emoteWait)
+                {
+                    showEmotes = !showEmotes;
+                }
+                if (showEmotes)
+                {
+                    if (GUI.Button(new Rect(330 * widthScale, 230 * heightScale, 100 * widthScale, 40 * heightScale), "Scared", customSkinM.customStyles[26]))
+                    {
+                        emotes = 1;
+                        emoteMe();
+                        networkView.RPC("networkAT", RPCMode.Others, staticC.playerName + " is scared..");
+                    }
+                    if (GUI.Button(new Rect(330 * widthScale, 185 * heightScale, 100 * widthScale, 40 * heightScale), "Hug", customSkinM.customStyles[27]))
+                    {
+                        emotes = 2;
+                        emoteMe();
+                        networkView.RPC("networkAT", RPCMode.Others, staticC.playerName + " needs a hug..");
+                    }
+                }
+            }
+            if (showChat)
+            {
+                GUI.skin = customSkinM;
+                int i = 0;
+                foreach (ChatEntry entry in entries)
+                {
+                    GUI.Label(new Rect(50 * widthScale, (60 + i * 20) * heightScale, 300 * widthScale, 20 * heightScale), entry.text, customSkinM.customStyles[entry.mine ? 11 : 12]);
+                    i++;
+                }
+                inputField = GUI.TextField(new Rect(50 * widthScale, 275 * heightScale, 250 * widthScale, 40 * heightScale), inputField, charLimit, customSkinM.customStyles[17]);
+                if ((GUI.Button(new Rect(305 * widthScale, 275 * heightScale, 70 * widthScale, 40 * heightScale), "Send") || Input.GetKeyDown(KeyCode.Return)) && waited && inputField != string.Empty)
+                {
+                    checkWords();
+                    ApplyGlobalChatText(inputField, 1);
+                    networkView.RPC("ApplyGlobalChatText", RPCMode.Others, inputField, 0);
+                    inputField = string.Empty;
+                    StartCoroutine(pleaseWait());
+                    StartCoroutine(cantype());
+                }
+            }
+        }
+    }
+
     public virtual void  findPlayer()
     {
         networkP = (NetworkPlayers) GameObject.Find("Player(Clone)Mine").GetComponent(typeof(NetworkPlayers));

@@ -159,8 +159,12 @@ namespace UnityEngine
 
 		public static string TextField(Rect position, string text, int maxLength)
 		{
-			string typed = Player.Typed(position, text, skin.textField);
-			return typed.Length > maxLength ? typed.Substring(0, maxLength) : typed;
+			return TextField(position, text, maxLength, skin.textField);
+		}
+
+		public static string TextField(Rect position, string text, int maxLength, GUIStyle style)
+		{
+			return Player.Typed(position, text, maxLength, style);
 		}
 
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)

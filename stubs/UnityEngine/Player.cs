@@ -465,11 +465,11 @@ namespace UnityEngine
 			return true;
 		}
 
-		internal static string Typed(Rect rect, string text, GUIStyle style)
+		internal static string Typed(Rect rect, string text, int maxLength, GUIStyle style)
 		{
 			if (pendingType != null && pendingType.Rect.Equals(rect))
 			{
-				text = typedText;
+				text = typedText.Length > maxLength ? typedText.Substring(0, maxLength) : typedText;
 				pendingType = null;
 			}
 			frameControls.Add(new Control { Kind = "TextField", Rect = rect, Text = text ?? string.Empty, Style = style.ToString() });
