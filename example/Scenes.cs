@@ -38,7 +38,8 @@ namespace Example
 			["Chapter 3"] = Map,
 			["Chapter 4"] = Map,
 			["ConnectGuiMasterServer"] = () => Add<ConnectGuiMasterServer>(Sourced("ConnectGuiMasterServer")),
-			["Highscore"] = () => Add<Highscore>(Sourced("Highscore")),
+			// A start of its own: saved progress is restored first (as on LanguageSelect), since the screen reads it when made.
+			["Highscore"] = () => { Add<InitialLoading>(Obj("InitialLoading")).gameObject.SendMessage("Start"); Add<Highscore>(Sourced("Highscore")); },
 		};
 
 		public static Action Builder(string name)
@@ -183,12 +184,20 @@ namespace Example
 			Music();
 		}
 
+		// The level loader is one prefab for the whole run, as an asset is, so the copy every Lobby
+		// makes has the view ID the host's buffered LoadLevel was sent from.
+		private static GameObject levelLoader;
+
 		private static void Lobby()
 		{
-			GameObject loader = Obj("NetworkLevelLoad");
-			loader.AddComponent<NetworkView>();
-			loader.AddComponent<NetworkLevelLoad>();
-			Add<Lobby>(Obj("Lobby"), l => l.networkLevelLoad = Player.Prefab(loader));
+			if (levelLoader == null)
+			{
+				levelLoader = Obj("NetworkLevelLoad");
+				levelLoader.AddComponent<NetworkView>();
+				levelLoader.AddComponent<NetworkLevelLoad>();
+				Player.Prefab(levelLoader);
+			}
+			Add<Lobby>(Obj("Lobby"), l => l.networkLevelLoad = levelLoader);
 			Back(null, "PlayerSetup");
 			Music();
 		}
@@ -209,10 +218,22 @@ namespace Example
 				f.rotateTouchPad = Obj("RightTouchPad").AddComponent<Joystick>();
 				f.cameraPivot = pivot.transform;
 			});
+			player.AddComponent<Ground>();
 			Add<Timerz>(Obj("Timer"));
 			Add<OptionsPause>(Sourced("OptionsPause"), o => o.cameraObj = Camera.main);
 			Music();
 			return player;
+		}
+
+		// The level's ground (the stand-in has no collisions): after the controller's move each
+		// frame, the story player stands at y = 0 instead of falling through.
+		private sealed class Ground : MonoBehaviour
+		{
+			private void Update()
+			{
+				Vector3 p = transform.position;
+				if (p.y < 0) transform.position = new Vector3(p.x, 0, p.z);
+			}
 		}
 
 		private static void Tagged(params string[] tags)
@@ -238,11 +259,13 @@ namespace Example
 			GameObject crate = Sourced("Crate");
 			crate.AddComponent<RigidbodySleepOnAwake>();
 			Add<TriggerActivateRigid>(Trigger("RigidTrigger"), t => t.obj1 = crate);
-			Add<TriggerActivateObject>(Trigger("GhostTrigger"), t => t.wait = 1);
+			GameObject ghost = Trigger("GhostTrigger");
+			Add<TriggerActivateObject>(ghost, t => { t.wait = 1; t.@event = Blank("ghost"); });
+			Add<TriggerEventCounter>(ghost);
 			Add<TriggerDeActivateObject>(Trigger("CandleTrigger"), t => t.@event = Blank("candle", true));
-			Add<TriggerEventCounter>(Trigger("EventTrigger"));
 			Add<TriggerLoadLevel>(Trigger("Ending"), t => { t.levelName = "Chapter1Finish"; t.waitDestroy = 1; });
 			GameObject lamp = Obj("Lamp", null, "Light");
+			lamp.transform.position = new Vector3(0, 0, 10);
 			lamp.AddComponent<Light>();
 			Add<flickerLight>(lamp);
 			Add<DistanceChecker>(lamp, d => d.player = player.transform);
@@ -257,7 +280,7 @@ namespace Example
 			GameObject fps = Obj("FPS");
 			fps.AddComponent<GUIText>();
 			Add<framesPerSecond>(fps);
-			Add<disableLightmap>(Obj("Ground")).gameObject.AddComponent<Renderer>();
+			Add<disableLightmap>(Obj("Ground")).gameObject.AddComponent<Renderer>().lightmapIndex = 0;
 			GameObject mailbox = Trigger("Mailbox");
 			mailbox.transform.position = new Vector3(0, 0, 5);
 			Add<Label>(mailbox, l => { l.guiCamera = Camera.main; l.labelText = "?  ?  ?"; });
@@ -266,7 +289,7 @@ namespace Example
 		private static void Chapter2()
 		{
 			GameObject player = StoryPlayer();
-			Add<Interact2>(player);
+			Add<Interact2>(player, i => { i.house = Blank("house", true); i.house2 = Blank("house2", true); });
 			Tagged("hallway", "doorslocked", "locker", "lockeropen", "sofa", "bookroom", "tablelights", "candleman", "applebox", "boxes", "bed", "binbags", "internet", "bombtable", "suinote");
 			Trigger("SoundTrigger");
 			GameObject tube = Obj("Tube");
@@ -291,7 +314,7 @@ namespace Example
 			Tagged("bridge", "bike", "boats", "alleyway", "woodendoor", "generator", "watersplash", "woodlocked", "carwater", "signpost", "plank", "cafe", "planebridge", "boatmove", "behindboats", "lockerschool", "school", "teacherboard", "corner", "schooldis", "watercube");
 			Trigger("AlleyBin");
 			GameObject water = Obj("Water");
-			Add<animateMyLiquid>(water);
+			Add<animateMyLiquid>(water, a => a.mat = water.AddComponent<Renderer>().material);
 			GameObject hint = Obj("Hint");
 			hint.AddComponent<GUITexture>().pixelInset = new Rect(10, 10, 100, 50);
 			Add<guiTextureFontFix>(hint, f => f.justHeight = 8);

@@ -79,7 +79,7 @@ public class Perlin
 	{
 		int h = hash % 12;
 		float u = h < 8 ? x : y;
-		float v = h < 4 ? y : h == 12 || h == 14 ? x : z;
+		float v = h < 4 ? y : z;
 		return ((h & 1) == 0 ? u : -u) + ((h & 2) == 0 ? v : -v);
 	}
 }
