@@ -151,6 +151,7 @@ public class NetworkOptionsPause : MonoBehaviour
                 {
                     doMe();
                     save();
+                    Network.Disconnect();
                     StartCoroutine(buQuit());
                     StartCoroutine(wait());
                 }

@@ -3,8 +3,9 @@
  * process is one peer and no socket is opened, so the fixed addresses in the code are never
  * called. InitializeServer makes this peer a server at once; RPCs run here for All, AllBuffered
  * and Server (when this peer is the server), AllBuffered calls are kept for peers that connect,
- * and Others reaches no peer. The master server keeps the hosts registered in this process; a
- * connect reaches a host whose server still runs in this process, and anything else fails.
+ * and Others reaches no peer. The master server keeps the hosts registered in this process. A
+ * server this peer hosted keeps serving, after a disconnect too, until this peer hosts another;
+ * a connect reaches a registered host whose server still serves, and anything else fails.
  */
 using System;
 using System.Collections.Generic;
@@ -103,6 +104,7 @@ namespace UnityEngine
 		}
 
 		internal static Session session;
+		private static Session hosted;
 		private static HostData connecting;
 		public static NetworkPeerType peerType;
 		public static string natFacilitatorIP = string.Empty;
@@ -116,7 +118,7 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			session = null;
+			session = hosted = null;
 			connecting = null;
 			peerType = NetworkPeerType.Disconnected;
 			isMessageQueueRunning = true;
@@ -126,8 +128,8 @@ namespace UnityEngine
 		// A new server replaces the one this peer ran before.
 		public static NetworkConnectionError InitializeServer(int connections, int listenPort, bool useNat)
 		{
-			if (isServer) session.running = false;
-			session = new Session { connections = connections };
+			if (hosted != null) hosted.running = false;
+			session = hosted = new Session { connections = connections };
 			peerType = NetworkPeerType.Server;
 			Player.Broadcast("OnServerInitialized", null, false);
 			return NetworkConnectionError.NoError;
@@ -138,6 +140,13 @@ namespace UnityEngine
 			connecting = host;
 			peerType = NetworkPeerType.Connecting;
 			return NetworkConnectionError.NoError;
+		}
+
+		public static void Disconnect()
+		{
+			session = null;
+			peerType = NetworkPeerType.Disconnected;
+			Player.Broadcast("OnDisconnectedFromServer", null, false);
 		}
 
 		// The connection completes at the start of the next frame, as an answer from the host.

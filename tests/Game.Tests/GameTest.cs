@@ -54,7 +54,8 @@ namespace Game.Tests
 			{
 				int before = log.Count;
 				Host.Run(command);
-				Assert.DoesNotContain(log.Skip(before), l => l.StartsWith("host:"));
+				string missing = log.Skip(before).FirstOrDefault(l => l.StartsWith("host:"));
+				Assert.True(missing == null, missing + " on " + Scene + ": " + string.Join(" | ", Texts));
 			}
 		}
 

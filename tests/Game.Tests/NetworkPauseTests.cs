@@ -58,11 +58,12 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void PauseMenuQuitSavesAndLeaves()
+		public void PauseMenuQuitSavesLeavesAndDisconnects()
 		{
 			IntoMap();
 			staticC.totalScoreChapter4 = 12345;
 			staticC.eventCounterChapter4 = 3;
+			staticC.remoteVersion = 1.2f;
 
 			Do("key P", "wait 0.1");
 			Assert.Equal(0, staticC.pauseSpeed);
@@ -74,9 +75,12 @@ namespace Game.Tests
 			Do("wait 0.2", "key P", "wait 0.2", "click Quit X");
 			Assert.Equal(9999, PlayerPrefs.GetInt("TOTALCHAPTER4"));
 			Assert.Equal(3, PlayerPrefs.GetInt("EVENTSCHAPTER4"));
-			Assert.Equal("Chapter 1", Scene);
-			Do("wait 1");
+			Assert.Equal(NetworkPeerType.Disconnected, Network.peerType);
 			Assert.Equal("ChapterSelection", Scene);
+
+			// Back in the lobby, the player is not sent straight into the old map.
+			Do("wait 1.1", "click Play", "wait 0.5", "click Skip >>", "wait 0.1", "type 0 Bob", "wait 0.1", "click Play", "wait 2");
+			Assert.Equal("Lobby", Scene);
 		}
 	}
 }
