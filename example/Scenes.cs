@@ -79,6 +79,7 @@ namespace Example
 				if (f.GetValue(c) != null || Array.IndexOf(keepNull, f.Name) >= 0) continue;
 				Type t = f.FieldType;
 				if (t == typeof(GUISkin)) f.SetValue(c, new GUISkin { name = f.Name });
+				else if (t == typeof(GUISkin[])) f.SetValue(c, new[] { new GUISkin { name = f.Name } });
 				else if (t == typeof(AudioClip)) f.SetValue(c, new AudioClip { name = f.Name });
 				else if (t == typeof(Font)) f.SetValue(c, new Font { name = f.Name });
 				else if (t == typeof(Material)) f.SetValue(c, new Material { name = f.Name });

@@ -34,9 +34,13 @@ public IEnumerator Start(){
 }
 
 public void skinFontJP(){
+	foreach(GUISkin skin in skinArray)
+		skin.font=jpFont;
 }
 
 public void skinFontUK(){
+	foreach(GUISkin skin in skinArray)
+		skin.font=ukFont;
 }
 
 public void OnGUI(){

@@ -99,10 +99,18 @@ public class Options : MonoBehaviour
 	
 	public virtual void skinFontJP()
 	{
+		foreach (GUISkin skin in skinArray)
+		{
+			skin.font = jpFont;
+		}
 	}
 	
 	public virtual void skinFontUK()
 	{
+		foreach (GUISkin skin in skinArray)
+		{
+			skin.font = ukFont;
+		}
 	}
 	
 	public virtual IEnumerator waitPress()

@@ -104,10 +104,14 @@ public class OptionsPause : MonoBehaviour {
 
 	void skinFontJP()
 	{
+		foreach(GUISkin skin in skinArray)
+			skin.font = jpFont;
 	}
 	
 	void skinFontUK()
 	{
+		foreach(GUISkin skin in skinArray)
+			skin.font = ukFont;
 	}
 
 	IEnumerator waitPress()

@@ -20,9 +20,13 @@ public class setFont : MonoBehaviour {
 	}
 	
 	public virtual void skinFontJP() {
+		foreach(GUISkin skin in skinArray)
+			skin.font = jpFont;
 	}
 	
 	public virtual void skinFontUK() {
+		foreach(GUISkin skin in skinArray)
+			skin.font = ukFont;
 	}
 	
 	public virtual void Main() {

@@ -83,6 +83,7 @@ namespace UnityEngine
 	{
 		private readonly Dictionary<string, GUIStyle> styles = new Dictionary<string, GUIStyle>();
 		private GUIStyle[] custom;
+		public Font font;
 
 		public GUIStyle label { get { return GetStyle("label"); } }
 		public GUIStyle button { get { return GetStyle("button"); } }

@@ -163,6 +163,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void SkinsTakeTheJapaneseFontOnlyForJapanese()
+		{
+			foreach (string language in new[] { "jp", "fr" })
+			{
+				staticC.language = language;
+				Start("Menu");
+				setFont fonts = Find<setFont>("Fonts");
+				Assert.Same(language == "jp" ? fonts.jpFont : fonts.ukFont, fonts.skinArray[0].font);
+			}
+		}
+
+		[Fact]
 		public void FrameCounterShowsTheFrameRate()
 		{
 			Start("Chapter1");

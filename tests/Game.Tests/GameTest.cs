@@ -31,6 +31,7 @@ namespace Game.Tests
 			Environment.SetEnvironmentVariable("PLAYERPREFS", prefsFile);
 			Environment.SetEnvironmentVariable("http_proxy", null);
 			Player.Output = line => log.Add(line);
+			Player.Reset();
 		}
 
 		// The stand-in web server on a free loopback port, with the proxy pointed at it.

@@ -96,8 +96,9 @@ namespace Game.Tests
 		[Fact]
 		public void OptionsPagesChangeAndKeepTheSettings()
 		{
-			WebServer();
 			Start("Options");
+			Options options = GameObject.Find("Options").GetComponent<Options>();
+			Assert.Same(options.ukFont, options.skinArray[0].font);
 			Do("wait 1", "click Controls", "click Invert X Axis:No", "click Invert Y Axis:No", "wait 0.1", "click Invert Y Axis:Yes", "wait 0.1");
 			Assert.Contains("Invert X Axis:Yes", Texts);
 			Assert.Contains("Invert Y Axis:No", Texts);
@@ -107,6 +108,7 @@ namespace Game.Tests
 			Do("click Language", "click 5", "wait 0.1");
 			Assert.Equal("jp", staticC.language);
 			Assert.Equal(new[] { "操作", "言語", "グラフィック", "クレジット" }, Texts.Take(4));
+			Assert.Same(options.jpFont, options.skinArray[0].font);
 
 			Do("click グラフィック", "click ロー");
 			Assert.Equal("Low", staticC.quality);
