@@ -49,7 +49,6 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		private readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		public bool isPlaying;
 
 		public AnimationState this[string stateName]
 		{
@@ -62,7 +61,6 @@ namespace UnityEngine
 
 		public void Play()
 		{
-			isPlaying = true;
 			Player.Log("anim", name + " plays");
 		}
 	}
@@ -252,7 +250,6 @@ namespace UnityEngine
 	{
 		private Vector3[] points = new Vector3[0];
 		public Bounds bounds;
-		public int normalsComputed;
 
 		public Vector3[] vertices
 		{
@@ -260,9 +257,9 @@ namespace UnityEngine
 			set { points = (Vector3[])value.Clone(); }
 		}
 
+		// No renderer: the mesh keeps no normals.
 		public void RecalculateNormals()
 		{
-			normalsComputed++;
 		}
 
 		public void RecalculateBounds()
