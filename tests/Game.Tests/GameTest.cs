@@ -30,6 +30,7 @@ namespace Game.Tests
 			foreach (KeyValuePair<FieldInfo, object> field in startingValues) field.Key.SetValue(null, field.Value);
 			Environment.SetEnvironmentVariable("PLAYERPREFS", prefsFile);
 			Environment.SetEnvironmentVariable("http_proxy", null);
+			Environment.SetEnvironmentVariable("HTTP_PROXY", null);
 			Player.Output = line => log.Add(line);
 			Player.Reset();
 		}
