@@ -246,16 +246,16 @@ namespace UnityEngine
 			gameObject.SendMessage(methodName, options);
 		}
 
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Light light { get { return GetComponent<Light>(); } }
-		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public Animation animation { get { return GetComponent<Animation>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
-		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
-		public GUIText guiText { get { return GetComponent<GUIText>(); } }
-		public NetworkView networkView { get { return GetComponent<NetworkView>(); } }
+		public AudioSource audio { get { return gameObject.audio; } }
+		public Light light { get { return gameObject.light; } }
+		public Renderer renderer { get { return gameObject.renderer; } }
+		public Collider collider { get { return gameObject.collider; } }
+		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
+		public Animation animation { get { return gameObject.animation; } }
+		public Camera camera { get { return gameObject.camera; } }
+		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
+		public GUIText guiText { get { return gameObject.guiText; } }
+		public NetworkView networkView { get { return gameObject.networkView; } }
 	}
 
 	public class Behaviour : Component

@@ -439,7 +439,6 @@ namespace UnityEngine
 			pendingClick = pendingType = null;
 			foreach (Object o in doomed.ToArray()) DestroyNow(o);
 			doomed.Clear();
-			routines.RemoveAll(r => Dead(r.owner));
 			if (pendingLevel != null)
 			{
 				string level = pendingLevel;
