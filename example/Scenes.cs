@@ -37,7 +37,7 @@ namespace Example
 			["Chapter 2"] = Map,
 			["Chapter 3"] = Map,
 			["Chapter 4"] = Map,
-			["ConnectGuiMasterServer"] = () => Add<ConnectGuiMasterServer>(Sourced("ConnectGuiMasterServer")),
+			["ConnectGuiMasterServer"] = () => { ChatServer(); Add<ConnectGuiMasterServer>(Sourced("ConnectGuiMasterServer")); },
 			// A start of its own: saved progress is restored first (as on LanguageSelect), since the screen reads it when made.
 			["Highscore"] = () => { Add<InitialLoading>(Obj("InitialLoading")).gameObject.SendMessage("Start"); Add<Highscore>(Sourced("Highscore")); },
 		};
@@ -203,6 +203,14 @@ namespace Example
 			Music();
 		}
 
+		// Stands in for the studio's chat server: a room of the chat lobby's game type, hosted in this
+		// process and registered with the master server before the lobby asks for it.
+		private static void ChatServer()
+		{
+			Network.InitializeServer(8, 25003, false);
+			MasterServer.RegisterHost("DMH", "Room DMH", "chat");
+		}
+
 		// Levels.
 
 		// The player of a story chapter: tagged Player, with its controller, camera and pads.
@@ -227,7 +235,7 @@ namespace Example
 		}
 
 		// The level's ground (the stand-in has no collisions): after the controller's move each
-		// frame, the story player stands at y = 0 instead of falling through.
+		// frame, the player stands at y = 0 instead of falling through.
 		private sealed class Ground : MonoBehaviour
 		{
 			private void Update()
@@ -360,6 +368,7 @@ namespace Example
 				p.timers = new float[2];
 			}, "networkObjEvent", "tempObject");
 			Add<NetworkPlayerFP>(player, f => f.fp = footprints);
+			player.AddComponent<Ground>();
 			Player.Prefab(player);
 			Add<NetworkSpawn>(Obj("NetworkSpawn"), s =>
 			{

@@ -98,6 +98,7 @@ namespace UnityEngine
 			if (b.Length < 24 || b[1] != 'P' || b[2] != 'N' || b[3] != 'G') return;
 			tex.width = b[16] << 24 | b[17] << 16 | b[18] << 8 | b[19];
 			tex.height = b[20] << 24 | b[21] << 16 | b[22] << 8 | b[23];
+			Player.Log("image", tex.name + " " + tex.width + "x" + tex.height);
 		}
 	}
 }

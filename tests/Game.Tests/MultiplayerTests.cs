@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using Example;
 using UnityEngine;
@@ -38,7 +37,7 @@ namespace Game.Tests
 			Do("key P", "wait 0.2", "click Quit X", "wait 2.5", "click Play", "wait 0.2", "click Skip >>", "wait 0.2", "type 0 Bob", "wait 0.1", "click Play", "wait 0.1");
 		}
 
-		// Another peer of this process hosts before the scene starts (the engine is reset first, as Start does).
+		// Other peers of this process host before the scene starts (the engine is reset first, as Start does).
 		private void StartWithHosts(string scene, params string[] gameTypes)
 		{
 			Player.BuildScene = Scenes.Builder;
@@ -52,13 +51,12 @@ namespace Game.Tests
 			Player.Frame();
 		}
 
-		// How far the player moves in one frame, leaving out a frame in which it fell back to its start.
+		// How far the player moves in one frame.
 		private Vector3 Step()
 		{
 			Vector3 before = Me.transform.position;
 			Do("wait 0.03");
-			Vector3 moved = Me.transform.position - before;
-			return moved.y > 0 ? Step() : moved;
+			return Me.transform.position - before;
 		}
 
 		private static float Flat(Vector3 v)
@@ -229,9 +227,11 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void MapPlayerMovesTurnsZoomsAndDashes()
+		public void MapPlayerWalksLeavingFootprintsTurnsZoomsAndDashes()
 		{
 			Offline();
+			Do("wait 2");
+			Assert.Null(GameObject.Find("Footprint2(Clone)"));
 			Camera camera = Me.GetComponent<NetworkPlayers>().cameraObj.camera;
 			Vector3 forward = Me.transform.forward;
 			Do("key G");
@@ -247,23 +247,21 @@ namespace Game.Tests
 			Vector3 step = Step();
 			Assert.Equal(2 / 30f, Flat(step), 3);
 			Assert.Equal(1, Vector3.Dot(new Vector3(step.x, 0, step.z).normalized, Me.transform.forward), 3);
-			Assert.Equal(-9.81f / 30, step.y, 3);
+			Assert.Equal(0, step.y);
 			Do("key Q");
 			Assert.True(Logged("audio: dash1 plays"));
 			Assert.Equal(4 / 30f, Flat(Step()), 3);
 			Do("wait 2");
 			Assert.Equal(2 / 30f, Flat(Step()), 3);
+			Assert.NotNull(GameObject.Find("Footprint2(Clone)"));
 		}
 
 		[Fact]
 		public void MapEventsTriggersAndTheChalkStoryRespond()
 		{
 			Offline();
+			Do("axis Vertical 1", "wait 1", "axis Vertical 0");
 			GameObject print = GameObject.Find("Footprint1(Clone)");
-			Assert.Null(print);
-			Do("wait 1");
-			print = GameObject.Find("Footprint1(Clone)");
-			Assert.NotNull(GameObject.Find("Footprint2(Clone)"));
 
 			Do("enter Event1/Trigger");
 			Assert.True(Logged("audio: sound plays"));
@@ -327,26 +325,26 @@ namespace Game.Tests
 				Start("Lobby");
 				Do("click " + button, "wait 0.1");
 				Assert.Equal(map, Scene);
-				List<float> heights = new List<float>();
-				for (int i = 0; i < 40; i++)
-				{
-					Do("wait 0.03");
-					heights.Add(Me.transform.position.y);
-				}
-				Assert.InRange(heights.Min(), limit, limit + 0.33f);
-				Assert.Contains(1.5f, heights);
+
+				// A frame's fall from half a unit above the limit stays above it, and the ground takes the player.
+				Me.transform.position = new Vector3(3, limit + 0.5f, 3);
+				Do("wait 0.03");
+				Assert.Equal(new Vector3(3, 0, 3), Me.transform.position);
+				Me.transform.position = new Vector3(3, limit, 3);
+				Do("wait 0.03");
+				Assert.Equal(1.5f, Me.transform.position.y);
 			}
 		}
 
 		[Fact]
 		public void ChatLobbyJoinsItsHostAndOpensTheChat()
 		{
-			StartWithHosts("ConnectGuiMasterServer", "DMH");
+			Start("ConnectGuiMasterServer");
 			Do("wait 0.1");
 			Assert.Equal(new[] { "Ready..", "Room DMH", "1/8", "Name:", "anonymous", "Submit" }, Texts);
 
-			Do("type 4 Bob/Ann", "click Submit");
-			Assert.Equal("bob~ann", PlayerPrefs.GetString("PLAYERNAME"));
+			Do("type 4 Shit/Ann", "click Submit");
+			Assert.Equal("poo~ann", PlayerPrefs.GetString("PLAYERNAME"));
 			Do("wait 0.1");
 			Assert.Equal(NetworkPeerType.Client, Network.peerType);
 			Assert.True(Logged("log: Connected to server"));
@@ -359,7 +357,7 @@ namespace Game.Tests
 		[Fact]
 		public void ChatLobbyListsOnlyItsGameTypeAndShowsAFailedConnect()
 		{
-			StartWithHosts("ConnectGuiMasterServer", "dmh", "DMH", "DMH");
+			StartWithHosts("ConnectGuiMasterServer", "dmh", "DMH");
 			Do("wait 0.1");
 			Assert.Equal(2, Texts.Count(t => t == "Submit"));
 			Assert.DoesNotContain("Room dmh", Texts);

@@ -166,7 +166,7 @@ namespace Game.Tests
 			Do("wait 0.5");
 
 			Assert.True(staticC.newsUK);
-			Assert.Equal(1, GameObject.Find("News").guiTexture.texture.width);
+			Assert.True(Logged("image: textureuk 1x1"));
 		}
 
 		[Fact]
@@ -182,13 +182,14 @@ namespace Game.Tests
 			Assert.True(staticC.newsJP);
 			Assert.False(staticC.newsUK);
 			Assert.Contains("GET /news/newsDMHjp.jpg", requests.ToString());
+			Assert.True(Logged("image: texturejp 1x1"));
 
 			server.Dispose();
 			staticC.language = "uk";
 			Start("Menu");
 			Do("wait 0.5");
 			Assert.False(staticC.newsUK);
-			Assert.Equal(16, GameObject.Find("News").guiTexture.texture.width);
+			Assert.DoesNotContain(log, l => l.StartsWith("image: textureuk"));
 		}
 	}
 }
