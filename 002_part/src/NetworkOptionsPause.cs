@@ -155,6 +155,172 @@ public class NetworkOptionsPause : MonoBehaviour
                     StartCoroutine(buQuit());
                     StartCoroutine(wait());
                 }
+
+                //CONTROLS
+                if (currentPage == "Controls" || status == 1)
+                    GUI.skin = customSkinHighlighted;
+                else GUI.skin = customSkin;
+                if (GUI.Button(new Rect(20 * widthScale, 50 * heightScale, 120 * widthScale, 30 * heightScale), controls))
+                {
+                    doMe();
+                    currentPage = "Controls";
+                }
+
+                //LANGUAGE
+                if (currentPage == "Language" || status == 2)
+                    GUI.skin = customSkinHighlighted;
+                else GUI.skin = customSkin;
+                if (GUI.Button(new Rect(140 * widthScale, 50 * heightScale, 100 * widthScale, 30 * heightScale), language))
+                {
+                    doMe();
+                    currentPage = "Language";
+                }
+
+                //GRAPHICS
+                if (currentPage == "Graphics" || status == 3)
+                    GUI.skin = customSkinHighlighted;
+                else GUI.skin = customSkin;
+                if (GUI.Button(new Rect(240 * widthScale, 50 * heightScale, 100 * widthScale, 30 * heightScale), graphics))
+                {
+                    doMe();
+                    currentPage = "Graphics";
+                }
+
+                //CREDITS
+                if (currentPage == "Credits" || status == 4)
+                    GUI.skin = customSkinHighlighted;
+                else GUI.skin = customSkin;
+                if (GUI.Button(new Rect(340 * widthScale, 50 * heightScale, 120 * widthScale, 30 * heightScale), credits) && hasWaited)
+                {
+                    StartCoroutine(wait());
+                    doMe();
+                    currentPage = "Credits";
+                }
+                GUI.skin = customSkin;
+                //SCORE
+                GUI.Label(new Rect(20 * widthScale, 285 * heightScale, 200 * widthScale, 30 * heightScale), score + ": " + staticC.totalScoreChapter4);
+                if (currentPage == "Credits")
+                {
+                    customSkin.label.fontSize = (int) (12 * heightScale);
+                    GUI.Label(new Rect(10 * widthScale, 75 * heightScale, 460 * widthScale, 200 * heightScale),
+                              "Developer - Alex Morgan" + "\n\nGraphics contribution and DiS Sui portraits - Sam"
+                              + "\nJapanese translation improvements - Kenji-T" + "\nGerman translation improvements - Lukas B\n\nWith thanks to" + "\n 'Frank Knows font' 'Orator std font' 'Chalkduster font' 'flaticon.com' 'freesfx.co.uk' 'Unity Asset Store' \n \n Website");
+                    //WEBSITE BUTTON
+                    if (GUI.Button(new Rect(140 * widthScale, 255 * heightScale, 220 * widthScale, 40 * heightScale), "www.gamestudio.example") || Input.GetKeyDown(KeyCode.E) || Input.GetKeyDown(KeyCode.JoystickButton0))
+                        Application.OpenURL("http://www.gamestudio.example");
+                }
+
+                if (currentPage == "Controls")
+                {
+                    customSkin.label.fontSize = (int) (20 * widthScale);
+                    GUI.Label(new Rect(10 * widthScale, 75 * heightScale, 460 * widthScale, 150 * heightScale), cont);
+                    //INVERT Y
+                    if (GUI.Button(new Rect(120 * widthScale, 195 * heightScale, 180 * widthScale, 35 * heightScale), iny + invertInfoy))
+                    {
+                        doMe();
+                        staticC.inverty = staticC.inverty == "Yes" ? "No" : "Yes";
+                        PlayerPrefs.SetString("INVERTY", staticC.inverty);
+                        updateyesno();
+                    }
+                    //INVERT X
+                    if (GUI.Button(new Rect(120 * widthScale, 240 * heightScale, 180 * widthScale, 35 * heightScale), inx + invertInfox))
+                    {
+                        doMe();
+                        staticC.invertx = staticC.invertx == "Yes" ? "No" : "Yes";
+                        PlayerPrefs.SetString("INVERTX", staticC.invertx);
+                        updateyesno();
+                    }
+                }
+
+                if (currentPage == "Language")
+                {
+                    //UK
+                    GUI.skin = staticC.language == "uk" ? customSkinukf : customSkinuk;
+                    if (GUI.Button(new Rect(200 * widthScale, 70 * heightScale, 80 * heightScale, 80 * heightScale), string.Empty))
+                    {
+                        doMe();
+                        staticC.language = "uk";
+                        selectLanguage();
+                    }
+                    //JP
+                    GUI.skin = staticC.language == "jp" ? customSkinjpf : customSkinjp;
+                    if (GUI.Button(new Rect(200 * widthScale, 140 * heightScale, 80 * heightScale, 80 * heightScale), string.Empty))
+                    {
+                        doMe();
+                        staticC.language = "jp";
+                        selectLanguage();
+                    }
+                    //GR
+                    GUI.skin = staticC.language == "gr" ? customSkingrf : customSkingr;
+                    if (GUI.Button(new Rect(200 * widthScale, 210 * heightScale, 80 * heightScale, 80 * heightScale), string.Empty))
+                    {
+                        doMe();
+                        staticC.language = "gr";
+                        selectLanguage();
+                    }
+                    //FR
+                    GUI.skin = staticC.language == "fr" ? customSkinfrf : customSkinfr;
+                    if (GUI.Button(new Rect(110 * widthScale, 140 * heightScale, 80 * heightScale, 80 * heightScale), string.Empty))
+                    {
+                        doMe();
+                        staticC.language = "fr";
+                        selectLanguage();
+                    }
+                    //IT
+                    GUI.skin = staticC.language == "it" ? customSkinitf : customSkinit;
+                    if (GUI.Button(new Rect(290 * widthScale, 140 * heightScale, 80 * heightScale, 80 * heightScale), string.Empty))
+                    {
+                        doMe();
+                        staticC.language = "it";
+                        selectLanguage();
+                    }
+                }
+
+                if (currentPage == "Graphics")
+                {
+                    //LOW: the far clip planes Start gives Low
+                    GUI.skin = staticC.quality == "Low" ? customSkinHighlighted : customSkin;
+                    if (GUI.Button(new Rect(80 * widthScale, 120 * heightScale, 90 * widthScale, 45 * heightScale), low))
+                    {
+                        doMe();
+                        staticC.quality = "Low";
+                        QualitySettings.SetQualityLevel(0, false);
+                        lowOBJ.SetActive(true);
+                        highOBJ.SetActive(false);
+                        if (Application.loadedLevelName == "Chapter 1")
+                            cameraObj.farClipPlane = 12;
+                        else if (Application.loadedLevelName == "Chapter 2")
+                            cameraObj.farClipPlane = 10;
+                        else if (Application.loadedLevelName == "Chapter 3")
+                            cameraObj.farClipPlane = 20;
+                        else if (Application.loadedLevelName == "Chapter 4")
+                            cameraObj.farClipPlane = 18;
+                        if (rain.gameObject != null)
+                            rain.SetActive(false);
+                    }
+                    //MEDIUM and HIGH: the far clip planes Start gives the rest
+                    GUI.skin = staticC.quality == "Medium" ? customSkinHighlighted : customSkin;
+                    bool pickMedium = GUI.Button(new Rect(190 * widthScale, 120 * heightScale, 90 * widthScale, 45 * heightScale), medium);
+                    GUI.skin = staticC.quality == "High" ? customSkinHighlighted : customSkin;
+                    if (GUI.Button(new Rect(300 * widthScale, 120 * heightScale, 90 * widthScale, 45 * heightScale), high) || pickMedium)
+                    {
+                        doMe();
+                        staticC.quality = pickMedium ? "Medium" : "High";
+                        QualitySettings.SetQualityLevel(pickMedium ? 1 : 2, true);
+                        lowOBJ.SetActive(false);
+                        highOBJ.SetActive(true);
+                        if (Application.loadedLevelName == "Chapter 1")
+                            cameraObj.farClipPlane = 22;
+                        else if (Application.loadedLevelName == "Chapter 2")
+                            cameraObj.farClipPlane = 14;
+                        else if (Application.loadedLevelName == "Chapter 3")
+                            cameraObj.farClipPlane = 23;
+                        else if (Application.loadedLevelName == "Chapter 4")
+                            cameraObj.farClipPlane = 22;
+                        if (rain.gameObject != null)
+                            rain.SetActive(true);
+                    }
+                }
             }
             else
             {
@@ -196,6 +362,12 @@ public class NetworkOptionsPause : MonoBehaviour
                         emoteMe();
                         networkView.RPC("networkAT", RPCMode.Others, staticC.playerName + " needs a hug..");
                     }
+                }
+                //EVENTS
+                if (GUI.Button(new Rect(390 * widthScale, 275 * heightScale, 45 * heightScale, 45 * heightScale), string.Empty, guievent) || Input.GetKeyDown(KeyCode.E))
+                {
+                    networkP.selectedEvent = networkP.selectedEvent == 1 ? 0 : 1;
+                    guievent = "event" + networkP.selectedEvent;
                 }
             }
             if (showChat)

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	// Chat, emotes and quit through NetworkOptionsPause's OnGUI in a multiplayer map.
+	// Chat, emotes, events, the pause menu's pages and quit through NetworkOptionsPause's OnGUI in a multiplayer map.
 	public class NetworkPauseTests : GameTest
 	{
 		private int Index(string kind, string style)
@@ -55,6 +55,54 @@ namespace Game.Tests
 			Assert.Equal(-1, Index("Button", "custom26"));
 			Do("wait 6", "click " + Index("Button", ".ghost1"), "wait 0.1");
 			Assert.NotEqual(-1, Index("Button", "custom26"));
+		}
+
+		[Fact]
+		public void PauseMenuPagesSetControlsLanguageAndGraphicsAndShowTheScore()
+		{
+			IntoMap();
+			staticC.totalScoreChapter4 = 7;
+			Camera camera = GameObject.Find("Player(Clone)Mine").GetComponent<NetworkPlayers>().cameraObj.camera;
+			Do("key P", "wait 0.2");
+			Assert.Equal(new[] { "Quit X", "Controls", "Language", "Graphics", "Credits", "Score: 7" }, Texts.Skip(3));
+
+			Do("click Controls", "click Invert Y Axis:No", "wait 0.1");
+			Assert.Equal("Yes", PlayerPrefs.GetString("INVERTY"));
+			Assert.Contains("Invert Y Axis:Yes", Texts);
+			Assert.EndsWith("customSkinHighlighted.button", Player.Controls.First(c => c.Text == "Controls").Style);
+
+			Do("click Language", "wait 0.1");
+			Do("click " + Index("Button", "customSkinfr.button"), "wait 0.1");
+			Assert.Equal("fr", staticC.language);
+			Assert.Equal(new[] { "sortie X", "contrôles", "Langue", "Graphique", "crédits", "Score: 7" }, Texts.Skip(3).Take(6));
+
+			Do("click Graphique", "click faible");
+			Assert.True(Logged("active: lowOBJ on") && Logged("active: highOBJ off") && Logged("active: rain off"));
+			Assert.Equal(0, QualitySettings.GetQualityLevel());
+			Assert.Equal(12, camera.farClipPlane);
+			Do("click haut");
+			Assert.Equal("High", staticC.quality);
+			Assert.Equal(2, QualitySettings.GetQualityLevel());
+			Assert.Equal(22, camera.farClipPlane);
+
+			Do("wait 0.2", "click crédits", "wait 0.2", "click www.gamestudio.example");
+			Assert.True(Logged("url: http://www.gamestudio.example"));
+		}
+
+		[Fact]
+		public void EventsButtonOrKeySwitchesTheEventToDeploy()
+		{
+			IntoMap();
+			Assert.NotEqual(-1, Index("Button", ".event1"));
+
+			Do("key E", "wait 0.1");
+			Assert.NotEqual(-1, Index("Button", ".event0"));
+			Do("key X");
+			Assert.True(Logged("audio: zone0(Clone) plays zone0") && Logged("audio: mannequin0(Clone) plays mannequin0"));
+
+			Do("click " + Index("Button", ".event0"), "wait 0.1", "key X");
+			Assert.NotEqual(-1, Index("Button", ".event1"));
+			Assert.True(Logged("audio: zone1(Clone) plays zone1"));
 		}
 
 		[Fact]
