@@ -31,8 +31,8 @@ public class Highscore : MonoBehaviour {
 	private string Score2 = "0";
 	private string Score3 = "0";
 	
-	private float widthScale = Screen.width/480F;
-	private float heightScale = Screen.height/320F;
+	private float widthScale { get { return Screen.width/480F; } }
+	private float heightScale { get { return Screen.height/320F; } }
 	
 	private int maxNameLength = 10;
 	private int getLimitScore = 100;
@@ -88,6 +88,7 @@ public class Highscore : MonoBehaviour {
 		
 		WWW www = new WWW(GetHighscoreUrl1, form);
 		yield return www;
+		if (currentPage != "c1") yield break; // another chapter was chosen meanwhile
 		if (www.text == String.Empty) {
 			canSubmit = true;
 			print("There was an error getting the high score: " + www.error);
@@ -107,6 +108,7 @@ public class Highscore : MonoBehaviour {
 		
 		WWW www = new WWW(GetHighscoreUrl2, form);
 		yield return www;
+		if (currentPage != "c2") yield break; // another chapter was chosen meanwhile
 		if (www.text == String.Empty) {
 			canSubmit = true;
 			print("There was an error getting the high score: " + www.error);
@@ -126,6 +128,7 @@ public class Highscore : MonoBehaviour {
 		
 		WWW www = new WWW(GetHighscoreUrl3, form);
 		yield return www;
+		if (currentPage != "c3") yield break; // another chapter was chosen meanwhile
 		if (www.text == String.Empty) {
 			canSubmit = true;
 			print("There was an error getting the high score: " + www.error);
@@ -276,7 +279,7 @@ public class Highscore : MonoBehaviour {
 				if (currentPage == "c1") {
 					if (staticC.totalScoreChapter1 <= 1) {
 						WindowTitel = toolow;
-					} else if (inputField == "__ Name __" || inputField == "" || inputField == "anonymous") {
+					} else if (inputField == "xx name xx" || inputField == "" || inputField == "anonymous") { // "__ Name __" as checkWords leaves it
 						WindowTitel = nameme;
 					} else {
 						canSubmit = false;
@@ -286,7 +289,7 @@ public class Highscore : MonoBehaviour {
 				if (currentPage == "c2") {
 					if (staticC.totalScoreChapter2 <= 1) {
 						WindowTitel = toolow;
-					} else if (inputField == "__ Name __" || inputField == "" || inputField == "anonymous") {
+					} else if (inputField == "xx name xx" || inputField == "" || inputField == "anonymous") {
 						WindowTitel = nameme;
 					} else {
 						canSubmit = false;
@@ -296,7 +299,7 @@ public class Highscore : MonoBehaviour {
 				if (currentPage == "c3") {
 					if (staticC.totalScoreChapter3 <= 1) {
 						WindowTitel = toolow;
-					} else if (inputField == "__ Name __" || inputField == "" || inputField == "anonymous") {
+					} else if (inputField == "xx name xx" || inputField == "" || inputField == "anonymous") {
 						WindowTitel = nameme;
 					} else {
 						canSubmit = false;

@@ -27,8 +27,6 @@ public class BackButton : MonoBehaviour
 	
 	public BackButton() //constructor
 	{
-		widthScale =  Screen.width /480.0f;
-		heightScale =  Screen.height /320.0f;
 		levelName =  "Menu";
 		hasWaited =  true;
 	}
@@ -44,6 +42,8 @@ public class BackButton : MonoBehaviour
 	//Use this for initialization
 	public virtual IEnumerator Start()
 	{
+		widthScale =  Screen.width /480.0f;
+		heightScale =  Screen.height /320.0f;
 		pivotPoint =  new Vector2(45*widthScale, 25*heightScale);
 		PlayerPrefs.Save();
 		yield return new WaitForSeconds(2);

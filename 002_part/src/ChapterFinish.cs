@@ -4,8 +4,8 @@ using UnityEngine;
 public class ChapterFinish : MonoBehaviour{
 public GUISkin customSkin;
 public GUISkin customSkinHighlighted;
-private float widthScale = Screen.width / 480.0f; 
-private float heightScale = Screen.height / 320.0f;
+private float widthScale { get { return Screen.width / 480.0f; } } 
+private float heightScale { get { return Screen.height / 320.0f; } }
 private bool showGUI = false;
 
 private string chapter1 = "";

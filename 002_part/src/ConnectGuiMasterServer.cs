@@ -16,9 +16,9 @@ public class ConnectGuiMasterServer : MonoBehaviour
 
 	private string inputField = staticC.playerName;
 
-	private float widthScale = UnityEngine.Screen.width / 480f;
+	private float widthScale { get { return UnityEngine.Screen.width / 480f; } }
 
-	private float heightScale = UnityEngine.Screen.height / 320f;
+	private float heightScale { get { return UnityEngine.Screen.height / 320f; } }
 
 	public GameObject chatOBJ;
 
@@ -107,9 +107,9 @@ public class ConnectGuiMasterServer : MonoBehaviour
 					audio.Play();
 					UnityEngine.Network.Connect(data[i]);
 				}
+				yDistance += 40;
 				if (!hasReady)
 				{
-					yDistance += 40;
 					testMessage = RuntimeServices.op_Addition(ready, "..");
 				}
 				i++;

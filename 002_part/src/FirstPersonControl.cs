@@ -20,8 +20,8 @@ public class FirstPersonControl : MonoBehaviour {
 	private float backwardSpeed = 2;
 	private float sidestepSpeed = 2;
 	/// <summary>
-	/// This is evaluated when the component is created, before Start sets staticC.pauseSpeed to 1,
-	/// so later pause-speed changes do not alter turning speed.
+	/// Computed again in Start, after staticC.pauseSpeed is set back to 1, so a level loaded while
+	/// paused still turns. Later pause-speed changes do not alter turning speed.
 	/// </summary>
 	private Vector2 rotationSpeed = new Vector2(65*staticC.pauseSpeed, 40 * staticC.pauseSpeed);
 	
@@ -43,6 +43,7 @@ public class FirstPersonControl : MonoBehaviour {
 	
 	public virtual void Start() {
 		staticC.pauseSpeed = 1f;
+		rotationSpeed = new Vector2(65*staticC.pauseSpeed, 40 * staticC.pauseSpeed);
 		staticC.canLock = true;
 		thisTransform = (Transform)GetComponent(typeof(Transform));
 		character = (CharacterController)GetComponent(typeof(CharacterController));

@@ -31,8 +31,8 @@ public class Interact2 : MonoBehaviour
     public GameObject MV;
     public GameObject HB;
     public string chatText = "dummy text";
-    float widthScale = Screen.width / 480f;
-    float heightScale = Screen.height / 320f;
+    float widthScale { get { return Screen.width / 480f; } }
+    float heightScale { get { return Screen.height / 320f; } }
     bool showGUI;
     bool showNext;
     bool showNext1;

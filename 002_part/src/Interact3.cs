@@ -105,9 +105,9 @@ public class Interact3 : MonoBehaviour
 	/// pixels wide. Most sizes in OnGUI multiply by heightScale even when they are horizontal, so
 	/// on a wider screen the boxes keep their shape and do not stretch.
 	/// </summary>
-	private float widthScale = Screen.width / 480f;
+	private float widthScale { get { return Screen.width / 480f; } }
 
-	private float heightScale = Screen.height / 320f;
+	private float heightScale { get { return Screen.height / 320f; } }
 
 	/// <summary>
 	/// showGUI draws the right-hand box and showGUI2 draws the left-hand one. OnGUI checks them
@@ -589,9 +589,10 @@ public class Interact3 : MonoBehaviour
 		}
 		else if (otherObject.gameObject.tag == "watercube")
 		{
-			// The water cube is neither destroyed nor disabled. waterDeath then repeats every 0.01
-			// s, and nothing in this class cancels it; the repeat ends only when waterDeath loads
-			// the level.
+			// The water cube's trigger is switched off, so leaving and entering again starts no
+			// second repeat. waterDeath then repeats every 0.01 s, and nothing in this class
+			// cancels it; the repeat ends only when waterDeath loads the level.
+			otherObject.enabled = false;
 			this.audio.PlayOneShot(this.screamS);
 			InvokeRepeating("waterDeath", 0.01f, 0.01f);
 		}

@@ -24,8 +24,8 @@ public AudioClip suiS;
 public AudioClip damnS;
 public string chatText="dummy text";
 
-private float widthScale=Screen.width/480.0f;
-private float heightScale=Screen.height/320.0f;
+private float widthScale { get { return Screen.width/480.0f; } }
+private float heightScale { get { return Screen.height/320.0f; } }
 private bool showGUI=false;
 private bool showNext=false;
 private bool showNext2=false;

@@ -20,8 +20,6 @@ public class LabelScaleText : MonoBehaviour
 	public string stringTextit;
 	public LabelScaleText() //constructor
 	{
-		widthScale = Screen.width /480.0f;
-		heightScale = Screen.height /320.0f;
 		widthPos = 100;
 		heightPos =  100;
 		widthSize = 200;
@@ -35,6 +33,8 @@ public class LabelScaleText : MonoBehaviour
 	}
 	public virtual void Start()
 	{
+		widthScale = Screen.width /480.0f;
+		heightScale = Screen.height /320.0f;
 		customSkin .label .fontSize =  (int)(fontSize *widthScale);
 	}
 	public virtual void OnGUI()

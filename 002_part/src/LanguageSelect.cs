@@ -16,8 +16,8 @@ public class LanguageSelect : MonoBehaviour
    public GUISkin customSkinitActive;
    public GameObject buttonSound;
    
-   private float widthScale=Screen.width/480.0f;
-   private float heightScale=Screen.height/320.0f;
+   private float widthScale { get { return Screen.width/480.0f; } }
+   private float heightScale { get { return Screen.height/320.0f; } }
    
    private bool showGUI=false;
    

@@ -4,8 +4,8 @@ using System.Collections;
 [Serializable]
 public class Lobby : MonoBehaviour
 {
-   float widthScale = Screen.width / 480f;
-   float heightScale = Screen.height / 320f;
+   float widthScale { get { return Screen.width / 480f; } }
+   float heightScale { get { return Screen.height / 320f; } }
    string inputField = "25011";
    string submit = string.Empty;
    string nameme = string.Empty;
@@ -94,7 +94,8 @@ public class Lobby : MonoBehaviour
 	for (int i = 0; i < value.Length; i++)
 	{
 	    char c = value[i];
-	    port = (int)(10 * port + Char.GetNumericValue(c));
+	    if (Char.IsDigit(c))
+		port = (int)(10 * port + Char.GetNumericValue(c));
 	}
 	return port;
     }
@@ -185,6 +186,7 @@ public class Lobby : MonoBehaviour
 		    UnityEngine.Object.Destroy(networkLevelLoadOld.gameObject);
 		UnityEngine.Object.Instantiate(networkLevelLoad);
 		Network.InitializeServer(63, port, false);
+		StartCoroutine(wait());
 	    }
     }
     void OnConnectedToServer()

@@ -5,8 +5,8 @@ public class MainMenuButton : MonoBehaviour
 {
    public GUISkin customSkin;
    public GUISkin customSkin1;
-   private float widthScale=Screen.width/480.0f;
-   private float heightScale=Screen.height/320.0f;
+   private float widthScale { get { return Screen.width/480.0f; } }
+   private float heightScale { get { return Screen.height/320.0f; } }
    
    private bool showGUI=false;
 private string chat="Chat";

@@ -6,8 +6,8 @@ using UnityEngine;
 [System.Serializable]
 public class NetworkLevelLoad : MonoBehaviour
 {
-    private float widthScale = (Screen.width / 480.0f);
-    private float heightScale = (Screen.height / 320.0f);
+    private float widthScale { get { return (Screen.width / 480.0f); } }
+    private float heightScale { get { return (Screen.height / 320.0f); } }
 
     private string level = "";
     private int lastLevelPrefix;

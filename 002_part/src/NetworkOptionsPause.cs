@@ -9,6 +9,8 @@ public class NetworkOptionsPause : MonoBehaviour
 {
     public virtual IEnumerator Start()
     {
+        widthScale = Screen.width / 480.0f;
+        heightScale = Screen.height / 320.0f;
         bool isServer = true;
         customSkin.button.fontSize = (int) (14 * heightScale);
         customSkinHighlighted.button.fontSize = (int) (15 * heightScale);
@@ -104,11 +106,11 @@ public class NetworkOptionsPause : MonoBehaviour
             }
         }
 
-        if ((staticC.quality == "Low") && (rain.gameObject != null))
+        if ((staticC.quality == "Low") && (rain != null))
         {
             rain.SetActive(false);
         }
-        else if ((staticC.quality != "Low") && (rain.gameObject != null))
+        else if ((staticC.quality != "Low") && (rain != null))
         {
             rain.SetActive(true);
         }
@@ -206,7 +208,7 @@ public class NetworkOptionsPause : MonoBehaviour
                               "Developer - Alex Morgan" + "\n\nGraphics contribution and DiS Sui portraits - Sam"
                               + "\nJapanese translation improvements - Kenji-T" + "\nGerman translation improvements - Lukas B\n\nWith thanks to" + "\n 'Frank Knows font' 'Orator std font' 'Chalkduster font' 'flaticon.com' 'freesfx.co.uk' 'Unity Asset Store' \n \n Website");
                     //WEBSITE BUTTON
-                    if (GUI.Button(new Rect(140 * widthScale, 255 * heightScale, 220 * widthScale, 40 * heightScale), "www.gamestudio.example") || Input.GetKeyDown(KeyCode.E) || Input.GetKeyDown(KeyCode.JoystickButton0))
+                    if (GUI.Button(new Rect(140 * widthScale, 255 * heightScale, 220 * widthScale, 40 * heightScale), "www.gamestudio.example") || (Event.current.type == EventType.Repaint && (Input.GetKeyDown(KeyCode.E) || Input.GetKeyDown(KeyCode.JoystickButton0))))
                         Application.OpenURL("http://www.gamestudio.example");
                 }
 
@@ -295,7 +297,7 @@ public class NetworkOptionsPause : MonoBehaviour
                             cameraObj.farClipPlane = 20;
                         else if (Application.loadedLevelName == "Chapter 4")
                             cameraObj.farClipPlane = 18;
-                        if (rain.gameObject != null)
+                        if (rain != null)
                             rain.SetActive(false);
                     }
                     //MEDIUM and HIGH: the far clip planes Start gives the rest
@@ -317,7 +319,7 @@ public class NetworkOptionsPause : MonoBehaviour
                             cameraObj.farClipPlane = 23;
                         else if (Application.loadedLevelName == "Chapter 4")
                             cameraObj.farClipPlane = 22;
-                        if (rain.gameObject != null)
+                        if (rain != null)
                             rain.SetActive(true);
                     }
                 }
@@ -326,7 +328,7 @@ public class NetworkOptionsPause : MonoBehaviour
             {
                 //pause
                 GUI.skin = customSkinPause;
-                if (GUI.Button(new Rect(0 * widthScale, 0 * heightScale, 45 * heightScale, 45 * heightScale), string.Empty) || Input.GetKeyDown(KeyCode.JoystickButton7) || Input.GetKeyDown(KeyCode.P))
+                if (GUI.Button(new Rect(0 * widthScale, 0 * heightScale, 45 * heightScale, 45 * heightScale), string.Empty) || Input.GetKeyDown(KeyCode.JoystickButton7) || (!showChat && Input.GetKeyDown(KeyCode.P)))
                 {
                     if (hasWaited)
                     {
@@ -364,7 +366,7 @@ public class NetworkOptionsPause : MonoBehaviour
                     }
                 }
                 //EVENTS
-                if (GUI.Button(new Rect(390 * widthScale, 275 * heightScale, 45 * heightScale, 45 * heightScale), string.Empty, guievent) || Input.GetKeyDown(KeyCode.E))
+                if (GUI.Button(new Rect(390 * widthScale, 275 * heightScale, 45 * heightScale, 45 * heightScale), string.Empty, guievent) || (!showChat && Input.GetKeyDown(KeyCode.E)))
                 {
                     networkP.selectedEvent = networkP.selectedEvent == 1 ? 0 : 1;
                     guievent = "event" + networkP.selectedEvent;
@@ -395,7 +397,8 @@ public class NetworkOptionsPause : MonoBehaviour
 
     public virtual void  findPlayer()
     {
-        networkP = (NetworkPlayers) GameObject.Find("Player(Clone)Mine").GetComponent(typeof(NetworkPlayers));
+        GameObject mine = GameObject.Find("Player(Clone)Mine");
+        networkP = mine ? (NetworkPlayers) mine.GetComponent(typeof(NetworkPlayers)) : null;
 
         if (networkP)
         {
@@ -583,7 +586,7 @@ public class NetworkOptionsPause : MonoBehaviour
             high = "ハイ";
             exit = "終了";
             shadows = "影";
-            score = "Punkte";
+            score = "スコア";
         }
 
         if (staticC.language == "gr")
@@ -734,14 +737,14 @@ public class NetworkOptionsPause : MonoBehaviour
         inputField = inputField.Replace("c u n t", "alien");
         inputField = inputField.Replace("negro", "calm");
         inputField = inputField.Replace("niga", "wind");
-        inputField = inputField.Replace(" weed", "mud");
+        inputField = inputField.Replace(" weed", " mud");
         inputField = inputField.Replace("sperm", "flower");
         inputField = inputField.Replace("bich", "ball");
         inputField = inputField.Replace("slag", "sun");
-        inputField = inputField.Replace(" ass ", "cool");
+        inputField = inputField.Replace(" ass ", " cool ");
         inputField = inputField.Replace("s e x", "no");
         inputField = inputField.Replace("horny", "funny");
-        inputField = inputField.Replace(" porn", "radio");
+        inputField = inputField.Replace(" porn", " radio");
         inputField = inputField.Replace("s.e.x", "no");
         inputField = inputField.Replace("s.h.i.t", "butter");
         inputField = inputField.Replace("b.i.t.c.h", "bacon");
@@ -776,8 +779,6 @@ public class NetworkOptionsPause : MonoBehaviour
     }
     public NetworkOptionsPause()
     {
-        widthScale = Screen.width / 480.0f;
-        heightScale = Screen.height / 320.0f;
         graphics = String.Empty;
         language = String.Empty;
         credits = String.Empty;

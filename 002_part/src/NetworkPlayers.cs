@@ -19,8 +19,8 @@ public class NetworkPlayers : MonoBehaviour
     float backwardSpeed = 2;
     float sidestepSpeed = 2;
     /// <summary>
-    /// This value is computed once, when the component is created, from whatever staticC.pauseSpeed
-    /// holds at that moment. Start sets pauseSpeed to 1 afterwards but does not recompute it.
+    /// Computed again in Start, after pauseSpeed is set back to 1, so a level loaded while paused
+    /// still turns.
     /// </summary>
     Vector2 rotationSpeed = new Vector2(65 * staticC.pauseSpeed, 40 * staticC.pauseSpeed);
 
@@ -60,6 +60,7 @@ public class NetworkPlayers : MonoBehaviour
     public NetworkObjEvent networkObjEvent;
     public GameObject tempObject;
     private bool lookEvent;
+    private int looks;
     private Quaternion targetRotation;
     public int selectedEvent = 1;
     /// <summary>
@@ -113,6 +114,7 @@ public class NetworkPlayers : MonoBehaviour
         // Cache component lookup at startup instead of doing this every frame
         
         staticC.pauseSpeed = 1;
+        rotationSpeed = new Vector2(65 * staticC.pauseSpeed, 40 * staticC.pauseSpeed);
         staticC.canLock = true;
         // Update relies on these cached references. Start always runs before the first Update.
         thisTransform = ( GetComponent(typeof(Transform)) as Transform );
@@ -159,13 +161,14 @@ public class NetworkPlayers : MonoBehaviour
 
     /// <summary>
     /// Each trigger starts its own copy of this coroutine. If two triggers are entered close
-    /// together, the first copy clears lookEvent one second after the first entry.
+    /// together, lookEvent stays on until one second after the last entry.
     /// </summary>
     public IEnumerator looking()
     {
+        looks++;
         lookEvent = true;
         yield return new WaitForSeconds(1);
-        lookEvent = false;
+        if (--looks == 0) lookEvent = false;
     }
 
     public void OnTriggerEnter(Collider other)

@@ -10,9 +10,9 @@ public class Options : MonoBehaviour
 	
 	public GUISkin customSkinHighlighted = null;
 	
-	private float widthScale = (float) (Screen.width / 480f);
+	private float widthScale { get { return (float) (Screen.width / 480f); } }
 	
-	private float heightScale = (float) (Screen.height / 320f);
+	private float heightScale { get { return (float) (Screen.height / 320f); } }
 	
 	private bool showGUI = false;
 	
@@ -181,7 +181,7 @@ public class Options : MonoBehaviour
 			{
 				customSkin.label.fontSize = (int) (12f * heightScale);
 				GUI.Label(new Rect(10f * widthScale, 75f * heightScale, 460f * widthScale, 200f * heightScale), "Developer - Alex Sample\n\nGraphics contribution and DiS Sui portraits - Robin\nJapanese translation improvements - Kenta-Demo\nGerman translation improvements - Jordan\n\nWith thanks to\n 'Frank Knows font' 'Orator std font' 'Chalkduster font' 'flaticon.com' 'freesfx.co.uk' 'Unity Asset Store' \n \n Website");
-				if (GUI.Button(new Rect(140f * widthScale, 255f * heightScale, 220f * widthScale, 40f * heightScale), "www.studio.example") || Input.GetKeyDown(KeyCode.E) || Input.GetKeyDown(KeyCode.JoystickButton0))
+				if (GUI.Button(new Rect(140f * widthScale, 255f * heightScale, 220f * widthScale, 40f * heightScale), "www.studio.example") || (Event.current.type == EventType.Repaint && (Input.GetKeyDown(KeyCode.E) || Input.GetKeyDown(KeyCode.JoystickButton0))))
 				{
 					Application.OpenURL("http://www.studio.example");
 				}

@@ -19,8 +19,8 @@ public class OptionsPause : MonoBehaviour {
 	public GUISkin customSkinjpf;
 	public GUISkin customSkinitf;
 	//workout scale from reference resolution - 480x320
-	private float widthScale = Screen.width/480.0f;
-	private float heightScale = Screen.height/320.0f;
+	private float widthScale { get { return Screen.width/480.0f; } }
+	private float heightScale { get { return Screen.height/320.0f; } }
 	private bool showGUI = false;
 	private bool showMenu = false;
 	private string graphics = String.Empty;
@@ -86,12 +86,12 @@ public class OptionsPause : MonoBehaviour {
 			highOBJ.SetActive(true);
 		}
 
-		if(staticC.quality == "Low" && rain.gameObject != null)
+		if(staticC.quality == "Low" && rain != null)
 		{
 			//RAIN PARTICLES OFF
 			rain.SetActive(false);
 		}
-		else if(staticC.quality != "Low" && rain.gameObject != null)
+		else if(staticC.quality != "Low" && rain != null)
 		{
 			//RAIN PARTCILES ON
 			rain.SetActive(true);
@@ -219,7 +219,7 @@ public class OptionsPause : MonoBehaviour {
 				          "Developer - Alex Morgan" + "\n\nGraphics contribution and DiS Sui portraits - Sam"
 				          + "\nJapanese translation improvements - Kenji-T" + "\nGerman translation improvements - Lukas B\n\nWith thanks to" + "\n 'Frank Knows font' 'Orator std font' 'Chalkduster font' 'flaticon.com' 'freesfx.co.uk' 'Unity Asset Store' \n \n Website");
 					//WEBSITE BUTTON		
-					if(GUI.Button(new Rect(140*widthScale,255*heightScale,220*widthScale,40*heightScale), "www.gamestudio.example") || Input.GetKeyDown(KeyCode.E) || Input.GetKeyDown(KeyCode.JoystickButton0))
+					if(GUI.Button(new Rect(140*widthScale,255*heightScale,220*widthScale,40*heightScale), "www.gamestudio.example") || (Event.current.type == EventType.Repaint && (Input.GetKeyDown(KeyCode.E) || Input.GetKeyDown(KeyCode.JoystickButton0))))
 						Application.OpenURL("http://www.gamestudio.example");
 				}
 	
@@ -338,7 +338,7 @@ public class OptionsPause : MonoBehaviour {
 						else if(Application.loadedLevelName == "Chapter3")
 							cameraObj.farClipPlane = 20;
 						//MOBILE  QUALITY WATER REFELCTIONS
-						if(rain.gameObject != null)
+						if(rain != null)
 							rain.SetActive(false);
 					}
 
@@ -360,7 +360,7 @@ public class OptionsPause : MonoBehaviour {
 						else if(Application.loadedLevelName == "Chapter3")
 							cameraObj.farClipPlane = 23;
 						//MOBILE  QUALITY WATER REFELCTIONS
-						if(rain.gameObject != null)
+						if(rain != null)
 							rain.SetActive(true);
 					}
 
@@ -381,7 +381,7 @@ public class OptionsPause : MonoBehaviour {
 							cameraObj.farClipPlane = 14;
 						else if(Application.loadedLevelName == "Chapter3")
 							cameraObj.farClipPlane = 23;
-						if(rain.gameObject != null)
+						if(rain != null)
 							rain.SetActive(true);
 					}
 				}

@@ -14,8 +14,8 @@ public class PlayerSetup : MonoBehaviour
     /// Layout is designed for 480×320. Example: on 960×640 both factors are 2, so the button font
     /// becomes 32.
     /// </summary>
-    float widthScale = Screen.width / 480.0f;
-    float heightScale = Screen.height / 320.0f;
+    float widthScale { get { return Screen.width / 480.0f; } }
+    float heightScale { get { return Screen.height / 320.0f; } }
 
     string inputField = string.Empty;
     string submit = string.Empty;
@@ -96,10 +96,11 @@ public class PlayerSetup : MonoBehaviour
         if (status == string.Empty)
         {
             // Play responds to the button, joystick button 0, E or Return, but only while
-            // hasWaited is true. checkWords runs before saving, so the stored name is always the
-            // filtered one.
+            // hasWaited is true; E and the character keys D and A count only while the name field
+            // has no keyboard focus, so typing them writes the name. checkWords runs before
+            // saving, so the stored name is always the filtered one.
             if (GUI.Button(new UnityEngine.Rect(180 * widthScale, 230 * heightScale, 120 * widthScale, 40 * heightScale), play) || Input.GetKeyDown(KeyCode.JoystickButton0)
-            || Input.GetKeyDown(KeyCode.E) || Input.GetKeyDown(KeyCode.Return) )
+            || (GUIUtility.keyboardControl == 0 && Input.GetKeyDown(KeyCode.E)) || Input.GetKeyDown(KeyCode.Return) )
             {
                 if(hasWaited)
                 {
@@ -121,7 +122,7 @@ public class PlayerSetup : MonoBehaviour
         // Every input here moves forward through the cycle: 1→3→5, and 5+2 = 7 is greater than 5,
         // so it wraps to 1. All three previews are hidden before the new one is shown.
         if (GUI.Button(new UnityEngine.Rect(0 * widthScale, 100 * heightScale, 480 * heightScale, 110 * heightScale), string.Empty, "blank") || Input.GetKeyDown(KeyCode.JoystickButton4)
-        || Input.GetKeyDown(KeyCode.JoystickButton5) || Input.GetKeyDown(KeyCode.D) || Input.GetKeyDown(KeyCode.A))
+        || Input.GetKeyDown(KeyCode.JoystickButton5) || (GUIUtility.keyboardControl == 0 && (Input.GetKeyDown(KeyCode.D) || Input.GetKeyDown(KeyCode.A))))
         {
             if(hasWaited)
             {

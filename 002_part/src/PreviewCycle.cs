@@ -14,12 +14,12 @@ public class PreviewCycle : MonoBehaviour
 	private float heightScale;
 	public PreviewCycle() //constructor
 	{
-		widthScale = Screen.width / 480.0f;
-		heightScale = Screen.height / 320.0f;
 	}
 
 	public virtual void Start() //virtual allows methods to be overriden
 	{
+		widthScale = Screen.width / 480.0f;
+		heightScale = Screen.height / 320.0f;
 		customSkin .label .fontSize = (int)(15 * heightScale);
 
 		StartCoroutine("cycle");

@@ -5,8 +5,8 @@ using UnityEngine;
  
  [System.Serializable]
  public class Scores:MonoBehaviour {
-         	private float  widthScale = Screen.width / 480f;
-	private float  heightScale = Screen.height / 320f;
+         	private float  widthScale { get { return Screen.width / 480f; } }
+	private float  heightScale { get { return Screen.height / 320f; } }
 
         public GUISkin  customSkin;
         public GUISkin  customSkinHighlighted;
@@ -102,9 +102,11 @@ using UnityEngine;
 
         public virtual IEnumerator GetScore() {
             if ( (currentPage == "c1" && gotScore1 == true) || (currentPage == "c2" && gotScore2 == true) || (currentPage == "c3" && gotScore3 == true) || (currentPage == "c4" && gotScore4 == true)) {
-                //Do nothing, we have score on that page already!
+                //No request, we have score on that page already! Clear an old loading or error message.
+                status = string.Empty;
             } else {
              //we don't have the score info, so lets ask for it.
+             string page = currentPage;
              status = loading;
              WWWForm form = new WWWForm();
              form.AddField("limit", getLimitScore);
@@ -114,17 +116,18 @@ using UnityEngine;
              if (!string.IsNullOrEmpty(www.error)) {
                status = error;
              } else {
-                       //Display results
-                       if (currentPage == "c1") {
+                       //Display results, under the page that asked for them
+                       status = string.Empty;
+                       if (page == "c1") {
                        Score1 = www.text;
                        gotScore1 = true;
-                       } else if (currentPage == "c2") {
+                       } else if (page == "c2") {
                        Score2 = www.text;
                        gotScore2 = true;
-                       } else if (currentPage == "c3") {
+                       } else if (page == "c3") {
                        Score3 = www.text;
                        gotScore3 = true;
-                       }else if (currentPage == "c4") {
+                       }else if (page == "c4") {
                        Score4 = www.text;
                        gotScore4 = true;
                        }
@@ -178,7 +181,7 @@ using UnityEngine;
          public virtual void OnGUI () {
                  if (currentPage == "c1") {
                  GUI.skin = customSkinHighlighted;
-                 if (GUI.Button(new Rect(5*widthScale,95*heightScale,130*widthScale, 40*heightScale), chapter1) || Input.GetKeyDown(KeyCode.Alpha1)) {
+                 if (GUI.Button(new Rect(5*widthScale,95*heightScale,130*widthScale, 40*heightScale), chapter1) || (GUIUtility.keyboardControl == 0 && Input.GetKeyDown(KeyCode.Alpha1))) {
                          if (hasWaited) {
                            scrollViewVector.y = 0;
                            audio.Play();
@@ -193,7 +196,7 @@ using UnityEngine;
                  }
                  } else {
                  GUI.skin = customSkin;
-                 if (GUI.Button(new Rect(5*widthScale,95*heightScale,130*widthScale, 40*heightScale), chapter1) || Input.GetKeyDown(KeyCode.Alpha1)) {
+                 if (GUI.Button(new Rect(5*widthScale,95*heightScale,130*widthScale, 40*heightScale), chapter1) || (GUIUtility.keyboardControl == 0 && Input.GetKeyDown(KeyCode.Alpha1))) {
                         if (hasWaited) {
                           scrollViewVector.y = 0;
                           audio.Play();
@@ -211,7 +214,7 @@ using UnityEngine;
 
                  if (currentPage == "c2") {
                  GUI.skin = customSkinHighlighted;
-                 if (GUI.Button(new Rect(5*widthScale,140*heightScale,130*widthScale, 40*heightScale), chapter2) || Input.GetKeyDown(KeyCode.Alpha2)) {
+                 if (GUI.Button(new Rect(5*widthScale,140*heightScale,130*widthScale, 40*heightScale), chapter2) || (GUIUtility.keyboardControl == 0 && Input.GetKeyDown(KeyCode.Alpha2))) {
                         if (hasWaited) {
                           scrollViewVector.y = 0;
                           audio.Play();
@@ -225,7 +228,7 @@ using UnityEngine;
                  }
                  } else {
                  GUI.skin = customSkin;
-                 if (GUI.Button(new Rect(5*widthScale,140*heightScale,130*widthScale, 40*heightScale), chapter2) || Input.GetKeyDown(KeyCode.Alpha2)) {
+                 if (GUI.Button(new Rect(5*widthScale,140*heightScale,130*widthScale, 40*heightScale), chapter2) || (GUIUtility.keyboardControl == 0 && Input.GetKeyDown(KeyCode.Alpha2))) {
                         if (hasWaited) {
                           scrollViewVector.y = 0;
                           audio.Play();
@@ -242,7 +245,7 @@ using UnityEngine;
 
                  if (currentPage == "c3") {
                  GUI.skin = customSkinHighlighted;
-                 if (GUI.Button(new Rect(5*widthScale,185*heightScale,130*widthScale, 40*heightScale), chapter3) || Input.GetKeyDown(KeyCode.Alpha3)) {
+                 if (GUI.Button(new Rect(5*widthScale,185*heightScale,130*widthScale, 40*heightScale), chapter3) || (GUIUtility.keyboardControl == 0 && Input.GetKeyDown(KeyCode.Alpha3))) {
                         if (hasWaited) {
                           scrollViewVector.y = 0;
                           audio.Play();
@@ -256,7 +259,7 @@ using UnityEngine;
                  }
                  } else {
                  GUI.skin = customSkin;
-                 if (GUI.Button(new Rect(5*widthScale,185*heightScale,130*widthScale, 40*heightScale), chapter3) || Input.GetKeyDown(KeyCode.Alpha3)) {
+                 if (GUI.Button(new Rect(5*widthScale,185*heightScale,130*widthScale, 40*heightScale), chapter3) || (GUIUtility.keyboardControl == 0 && Input.GetKeyDown(KeyCode.Alpha3))) {
                         if (hasWaited) {
                           scrollViewVector.y = 0;
                           audio.Play();
@@ -272,7 +275,7 @@ using UnityEngine;
 
                  if (currentPage == "c4") {
                  GUI.skin = customSkinHighlighted;
-                 if (GUI.Button(new Rect(5*widthScale,230*heightScale,130*widthScale, 40*heightScale), chapter4) || Input.GetKeyDown(KeyCode.Alpha4)) {
+                 if (GUI.Button(new Rect(5*widthScale,230*heightScale,130*widthScale, 40*heightScale), chapter4) || (GUIUtility.keyboardControl == 0 && Input.GetKeyDown(KeyCode.Alpha4))) {
                         if (hasWaited) {
                           scrollViewVector.y = 0;
                           audio.Play();
@@ -286,7 +289,7 @@ using UnityEngine;
                  }
                  } else {
                  GUI.skin = customSkin;
-                 if (GUI.Button(new Rect(5*widthScale,230*heightScale,130*widthScale, 40*heightScale), chapter4) || Input.GetKeyDown(KeyCode.Alpha4)) {
+                 if (GUI.Button(new Rect(5*widthScale,230*heightScale,130*widthScale, 40*heightScale), chapter4) || (GUIUtility.keyboardControl == 0 && Input.GetKeyDown(KeyCode.Alpha4))) {
                         if (hasWaited) {
                           scrollViewVector.y = 0;
                           audio.Play();
@@ -320,7 +323,7 @@ using UnityEngine;
 
                 //Don't allow to send name with no chars in it
                  if (status == string.Empty) {
-                   if (GUI.Button(new Rect(360*widthScale,50*heightScale,110*widthScale,35*heightScale), submit) || Input.GetKeyDown(KeyCode.JoystickButton0) || Input.GetKeyDown(KeyCode.E)){
+                   if (GUI.Button(new Rect(360*widthScale,50*heightScale,110*widthScale,35*heightScale), submit) || Input.GetKeyDown(KeyCode.JoystickButton0) || (GUIUtility.keyboardControl == 0 && Input.GetKeyDown(KeyCode.E))){
                     if (hasWaited) {
 
                       gotScore1 = false;
@@ -361,7 +364,9 @@ using UnityEngine;
                    inputField = inputField.Substring( 0, maxInput);
                 }
                 //only let the user submit scores bigger than or equal to 150 DMH points
-                if (staticC.subC1 == true && currentPage == "c1" && submitted1 == false) {
+                if (status == loading || status == error) {
+                //Do nothing, the loading or error message stays until the request ends
+                } else if (staticC.subC1 == true && currentPage == "c1" && submitted1 == false) {
                 status = recent;
                 } else if (staticC.subC2 == true && currentPage == "c2" && submitted2 == false) {
                 status = recent;

@@ -8,6 +8,7 @@
  */
 using System;
 using System.Collections;
+using System.Globalization;
 using UnityEngine;
 using Boo.Lang;
 using Boo.Lang.Runtime;
@@ -68,8 +69,6 @@ public class VCIP : MonoBehaviour
         IPUrl = "http://www.studio.example/Servers/ServerIP.php?";
         game = "dmh";
         status = "Checking version...";
-        widthScale = (float)Screen.width / 480f;
-        heightScale = (float)Screen.height / 320f;
         hasWaited = true;
     }
 
@@ -83,6 +82,8 @@ public class VCIP : MonoBehaviour
 
     public virtual IEnumerator Start()
     {
+        widthScale = (float)Screen.width / 480f;
+        heightScale = (float)Screen.height / 320f;
         // Font sizes follow height only: on a 640 pixel tall screen, heightScale 2 gives 28 for
         // buttons and 22 for labels.
         customSkin.button.fontSize = (int)(14f * heightScale);
@@ -100,17 +101,19 @@ public class VCIP : MonoBehaviour
 
     public virtual IEnumerator GetVC()
     {
+        float remote;
         WWWForm form = new WWWForm();
         form.AddField("section", game);
         WWW www = new WWW(VCUrl, form);
         yield return www;
-        // A transport error maps to state 1, and an empty reply maps to state 2; both show Retry.
+        // A transport error maps to state 1, and an empty or non-numeric reply maps to state 2;
+        // both show Retry. The reply is a dot-decimal number whatever the device's locale.
         if (!string.IsNullOrEmpty(www.error))
         {
             Debug.Log(RuntimeServices.op_Addition("Error: ", www.error));
             state = 1;
         }
-        else if (www.text == string.Empty || www.text == null)
+        else if (www.text == string.Empty || www.text == null || !float.TryParse(www.text, NumberStyles.Float, CultureInfo.InvariantCulture, out remote))
         {
             Debug.Log("error version");
             state = 2;
@@ -118,7 +121,7 @@ public class VCIP : MonoBehaviour
         else
         {
             Debug.Log(www.text);
-            staticC.remoteVersion = float.Parse(www.text);
+            staticC.remoteVersion = remote;
             // The negated less-than lets equal versions pass. With thisVersion 1.2, a remote 1.2
             // gives state 3 and starts the server lookup, while a remote 1.3 gives state 4, which
             // offers no Retry.

@@ -16,12 +16,12 @@ public class guiTextureFontFix : MonoBehaviour {
 	/// 1136x640 screen gives a width ratio of about 2.37 and a height ratio of 2.
 	/// </summary>
 	public guiTextureFontFix(){
-		widthScale = Screen.width/480f;
-		heightScale = Screen.height/320f;
 	}
 	
 	public virtual void Awake() 
 	{
+		widthScale = Screen.width/480f;
+		heightScale = Screen.height/320f;
 		// Rect is a struct, so each mode edits this copy and then assigns it back. A justHeight
 		// value outside 0 to 9 leaves the element unchanged.
 		Rect inset = guiTexture.pixelInset;

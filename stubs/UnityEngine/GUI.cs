@@ -2,7 +2,8 @@
  * Plain stand-in for the Unity 4 engine, not the engine: the immediate-mode GUI. Nothing is drawn;
  * each call in an OnGUI pass is recorded as a control of the frame (kind, rectangle, text, style),
  * a button answers true in the frame the host clicks it, and a text field returns what the host
- * typed into it. Skins are blank placeholders whose named styles exist for any name.
+ * typed into it. Skins are blank placeholders whose named styles exist for any name. A field the
+ * host types into takes the keyboard focus until the next level loads.
  */
 using System;
 using System.Collections.Generic;
@@ -113,6 +114,12 @@ namespace UnityEngine
 		}
 	}
 
+	public static class GUIUtility
+	{
+		// The id of the control with the keyboard focus, 0 when none has it.
+		public static int keyboardControl;
+	}
+
 	public static class GUI
 	{
 		public delegate void WindowFunction(int id);
@@ -131,6 +138,7 @@ namespace UnityEngine
 		{
 			current = null;
 			color = new Color(1, 1, 1, 1);
+			GUIUtility.keyboardControl = 0;
 		}
 
 		public static bool Button(Rect position, string text)

@@ -327,6 +327,7 @@ namespace UnityEngine
 			Application.loadedLevelName = name;
 			Time.levelLoadTime = Time.time;
 			lastControls = new List<Control>();
+			GUIUtility.keyboardControl = 0;
 			built.Clear();
 			building = true;
 			try
@@ -470,6 +471,7 @@ namespace UnityEngine
 			{
 				text = typedText.Length > maxLength ? typedText.Substring(0, maxLength) : typedText;
 				pendingType = null;
+				GUIUtility.keyboardControl = frameControls.Count + 1;
 			}
 			frameControls.Add(new Control { Kind = "TextField", Rect = rect, Text = text ?? string.Empty, Style = style.ToString() });
 			return text ?? string.Empty;

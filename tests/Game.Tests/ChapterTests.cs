@@ -140,6 +140,16 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void RightPadTurnsTheViewInAChapterEnteredWhilePaused()
+		{
+			staticC.pauseSpeed = 0; // as a map quit from its pause menu leaves it
+			Start("Chapter1");
+			GameObject.Find("RightTouchPad").GetComponent<Joystick>().position = new Vector2(1, 0);
+			Do("wait 1");
+			Assert.Equal(65, GameObject.Find("Player").transform.eulerAngles.y, 1);
+		}
+
+		[Fact]
 		public void PauseMenuIgnoresPressesTooSoonAndQuitOnTheControlsPage()
 		{
 			Start("Chapter1");

@@ -106,19 +106,22 @@ namespace Game.Tests
 			Start("PlayerSetup");
 			Do("wait 0.1");
 			Assert.Equal(new[] { "anonymous", "Choose a name." }, Texts.Take(2));
+			Do("key D", "wait 0.3");
+			Assert.Equal(3, staticC.character);
+			Assert.Contains("Full\nVersion", Texts);
+			Assert.Contains("Choose a character.", Texts);
+			Do(Click("blank"), "wait 0.3");
+			Assert.Equal(5, staticC.character);
+			Assert.True(Logged("active: Character5 on"));
 
 			Do("type 0 Bob");
 			Assert.Equal(new[] { "Bob", "Choose a name." }, Texts.Take(2));
 			Do("wait 0.03");
 			Assert.Equal(new[] { "Bob", "Play" }, Texts.Take(2));
-			Do("key D", "wait 0.3");
-			Assert.Equal(3, staticC.character);
-			Assert.Contains("Full\nVersion", Texts);
-			Assert.Contains("Choose a character.", Texts);
-			Assert.DoesNotContain("Play", Texts);
-			Do("key D", "wait 0.3");
+			// Typed into the name, E and D are letters: no Play, no other character.
+			Do("key E", "key D", "wait 0.3");
+			Assert.Equal("PlayerSetup", Scene);
 			Assert.Equal(5, staticC.character);
-			Assert.True(Logged("active: Character5 on"));
 
 			Do("click Play");
 			Assert.Equal("bob", PlayerPrefs.GetString("PLAYERNAME"));
@@ -139,7 +142,7 @@ namespace Game.Tests
 			Assert.Equal("Sexton the", Texts.First());
 
 			staticC.fullVersion = true;
-			Do("key D", "wait 0.3");
+			Do(Click("blank"), "wait 0.3");
 			Assert.Equal(3, staticC.character);
 			Do("click Play");
 			Assert.Equal("hamton the", PlayerPrefs.GetString("PLAYERNAME"));
@@ -364,6 +367,7 @@ namespace Game.Tests
 
 			Do("click 5", "wait 0.1");
 			Assert.Equal("Error, check connection - ConnectionFailed", Texts.First());
+			Assert.Equal(2, Player.Controls.Where(c => c.Text == "Submit").Select(c => c.Rect.y).Distinct().Count());
 			Assert.Equal(NetworkPeerType.Disconnected, Network.peerType);
 		}
 	}

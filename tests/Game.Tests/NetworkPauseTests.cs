@@ -28,7 +28,12 @@ namespace Game.Tests
 			Assert.Contains("Bob entered Sui's mind!", Texts);
 
 			Do("click " + Index("Button", ".chat"));
-			Do("type " + Index("TextField", "custom17") + " Hello SHIT", "click Send", "wait 0.1");
+			Do("type " + Index("TextField", "custom17") + " Hello SHIT");
+			// Typed into the chat, P and E are letters: no pause, no other event.
+			Do("key P", "key E", "wait 0.1");
+			Assert.Equal(1, staticC.pauseSpeed);
+			Assert.NotEqual(-1, Index("Button", ".event1"));
+			Do("click Send", "wait 0.1");
 
 			Assert.Contains("hello poo", Texts);
 			Assert.Contains("hello poo...", Texts);

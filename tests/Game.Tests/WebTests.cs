@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net.Http;
 using UnityEngine;
@@ -35,7 +36,11 @@ namespace Game.Tests
 			staticC.totalScoreChapter1 = 320;
 
 			Start("Highscores");
-			Do("wait 0.5", "type 4 Ghost/Cat", "wait 0.1", "click Submit", "wait 0.5");
+			Do("wait 0.5", "type 4 Ghost/Cat", "wait 0.1");
+			// Typed into the name, E and 2 are characters: no submit, no other chapter (either saves the name).
+			Do("key E", "key Alpha2", "wait 0.1");
+			Assert.Equal("", PlayerPrefs.GetString("PLAYERNAME"));
+			Do("click Submit", "wait 0.5");
 
 			Assert.Contains("ghost*cat 320", Texts);
 			Assert.Contains("^_^", Texts);
@@ -46,8 +51,14 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ScoresRefuseLowScoresAndBadNames()
+		public void ScoresRefuseLowScoresBadNamesAndAFailedFetch()
 		{
+			staticC.totalScoreChapter1 = 320;
+			Start("Highscores");
+			Do("wait 0.5", "type 4 Ghost", "wait 0.1");
+			Assert.Contains("Error, check connection", Texts);
+			Assert.DoesNotContain("Submit", Texts);
+
 			WebServer();
 			staticC.totalScoreChapter1 = 149;
 			staticC.totalScoreChapter4 = 50;
@@ -116,10 +127,19 @@ namespace Game.Tests
 		{
 			WebServer();
 
-			Start("VCIP");
-			Do("wait 2");
-			Assert.Contains("Version okay!", Texts);
-			Do("wait 3");
+			CultureInfo culture = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE"); // the reply "1.2" is read the same on a German device
+			try
+			{
+				Start("VCIP");
+				Do("wait 2");
+				Assert.Contains("Version okay!", Texts);
+				Do("wait 3");
+			}
+			finally
+			{
+				CultureInfo.CurrentCulture = culture;
+			}
 
 			Assert.Equal("PlayerSetup", Scene);
 			Assert.Equal(1.2f, staticC.remoteVersion);
@@ -139,6 +159,12 @@ namespace Game.Tests
 			Assert.Contains("Old version, please update.", Texts);
 			Assert.DoesNotContain("Retry", Texts);
 
+			using (WebServer("1.x"))
+			{
+				Start("VCIP");
+				Do("wait 1.5");
+			}
+			Assert.Contains("Version check failed.", Texts);
 			using (WebServer(""))
 			{
 				Start("VCIP");
