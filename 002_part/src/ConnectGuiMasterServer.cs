@@ -60,6 +60,7 @@ public class ConnectGuiMasterServer : MonoBehaviour
 		customSkin.label.fontSize = (int)(16 * heightScale);
 		customSkin.textField.fontSize = (int)(17 * heightScale);
 		staticC.playerName = UnityEngine.PlayerPrefs.GetString("PLAYERNAME");
+		if (staticC.playerName != string.Empty) inputField = staticC.playerName;
 		chooseLanguage();
 		testMessage = RuntimeServices.op_Addition(connecting, " 1...");
 		StartCoroutine_Auto(Connect());
