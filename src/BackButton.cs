@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System;
 using System.Runtime.CompilerServices; 
-using UnityScript.Lang;
-using Boo.Lang;
 
 
 [Serializable]

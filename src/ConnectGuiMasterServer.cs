@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class ConnectGuiMasterServer : MonoBehaviour
@@ -62,7 +60,7 @@ public class ConnectGuiMasterServer : MonoBehaviour
 		staticC.playerName = UnityEngine.PlayerPrefs.GetString("PLAYERNAME");
 		if (staticC.playerName != string.Empty) inputField = staticC.playerName;
 		chooseLanguage();
-		testMessage = RuntimeServices.op_Addition(connecting, " 1...");
+		testMessage = connecting + " 1...";
 		StartCoroutine_Auto(Connect());
 	}
 
@@ -70,7 +68,7 @@ public class ConnectGuiMasterServer : MonoBehaviour
 	{
 		UnityEngine.MasterServer.RequestHostList(gameName);
 		yield return new UnityEngine.WaitForSeconds(2f);
-		testMessage = RuntimeServices.op_Addition(connecting, " 2...");
+		testMessage = connecting + " 2...";
 	}
 
 	public virtual void OnGUI()
@@ -83,18 +81,18 @@ public class ConnectGuiMasterServer : MonoBehaviour
 			UnityEngine.HostData[] data = UnityEngine.MasterServer.PollHostList();
 			int yDistance = 0;
 			int i = 0;
-			int data_length = ((Array)data).Length;
+			int data_length = data.Length;
 			while (i < data_length)
 			{
 				if (!hasListed)
 				{
 					hasListed = true;
-					testMessage = RuntimeServices.op_Addition(connecting, " 3...");
+					testMessage = connecting + " 3...";
 				}
-				string name = RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)data[i].connectedPlayers, "/"), (object)data[i].playerLimit);
+				string name = data[i].connectedPlayers + "/" + data[i].playerLimit;
 				UnityEngine.GUI.Label(new UnityEngine.Rect(65 * widthScale, (90 + yDistance) * heightScale, 270 * widthScale, 35 * heightScale), data[i].gameName);
 				UnityEngine.GUI.Label(new UnityEngine.Rect(340 * widthScale, (90 + yDistance) * heightScale, 70 * widthScale, 35 * heightScale), name);
-				UnityEngine.GUI.Label(new UnityEngine.Rect(90 * widthScale, (145 + yDistance) * heightScale, 55 * widthScale, 40 * heightScale), RuntimeServices.op_Addition(Name, ":"));
+				UnityEngine.GUI.Label(new UnityEngine.Rect(90 * widthScale, (145 + yDistance) * heightScale, 55 * widthScale, 40 * heightScale), Name + ":");
 				inputField = UnityEngine.GUI.TextField(new UnityEngine.Rect(145 * widthScale, (145 + yDistance) * heightScale, 165 * widthScale, 40 * heightScale), inputField, 10);
 				if (UnityEngine.GUI.Button(new UnityEngine.Rect(295 * widthScale, (145 + yDistance) * heightScale, 105 * widthScale, 40 * heightScale), submit) && !wait)
 				{
@@ -104,14 +102,14 @@ public class ConnectGuiMasterServer : MonoBehaviour
 					checkWords();
 					staticC.playerName = inputField;
 					UnityEngine.PlayerPrefs.SetString("PLAYERNAME", staticC.playerName);
-					testMessage = RuntimeServices.op_Addition(connecting, " 4...");
+					testMessage = connecting + " 4...";
 					audio.Play();
 					UnityEngine.Network.Connect(data[i]);
 				}
 				yDistance += 40;
 				if (!hasReady)
 				{
-					testMessage = RuntimeServices.op_Addition(ready, "..");
+					testMessage = ready + "..";
 				}
 				i++;
 			}
@@ -126,26 +124,26 @@ public class ConnectGuiMasterServer : MonoBehaviour
 
 	public virtual void OnFailedToConnectToMasterServer(UnityEngine.NetworkConnectionError info)
 	{
-		UnityEngine.Debug.Log(RuntimeServices.op_Addition("ms fail ", info));
-		testMessage = RuntimeServices.op_Addition(RuntimeServices.op_Addition(error, " - "), info);
+		UnityEngine.Debug.Log("ms fail " + info);
+		testMessage = error + " - " + info;
 	}
 
 	public virtual void OnFailedToConnect(UnityEngine.NetworkConnectionError info)
 	{
-		UnityEngine.Debug.Log(RuntimeServices.op_Addition("failed ", info));
-		testMessage = RuntimeServices.op_Addition(RuntimeServices.op_Addition(error, " - "), info);
+		UnityEngine.Debug.Log("failed " + info);
+		testMessage = error + " - " + info;
 	}
 
 	public virtual void OnPlayerConnected(UnityEngine.NetworkPlayer player)
 	{
-		UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Player ", " connected from "), player.ipAddress), ":"), player.port));
-		testMessage = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Player ", " connected "), player.ipAddress), ":"), player.port);
+		UnityEngine.Debug.Log("Player " + " connected from " + player.ipAddress + ":" + player.port);
+		testMessage = "Player " + " connected " + player.ipAddress + ":" + player.port;
 	}
 
 	public virtual void OnPlayerDisconnected(UnityEngine.NetworkPlayer player)
 	{
-		UnityEngine.Debug.Log(RuntimeServices.op_Addition("Clean up after player ", player));
-		testMessage = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Player ", " disconnected "), player.ipAddress), ":"), player.port);
+		UnityEngine.Debug.Log("Clean up after player " + player);
+		testMessage = "Player " + " disconnected " + player.ipAddress + ":" + player.port;
 		UnityEngine.Network.RemoveRPCs(player);
 		UnityEngine.Network.DestroyPlayerObjects(player);
 	}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class NetworkPlayerFP : MonoBehaviour

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -190,7 +189,7 @@ public class Options : MonoBehaviour
 			{
 				customSkin.label.fontSize = (int) (20f * widthScale);
 				GUI.Label(new Rect(10f * widthScale, 75f * heightScale, 460f * widthScale, 150f * heightScale), cont);
-				if (GUI.Button(new Rect(120f * widthScale, 240f * heightScale, 180f * widthScale, 35f * heightScale), RuntimeServices.op_Addition(iny, invertInfoy)))
+				if (GUI.Button(new Rect(120f * widthScale, 240f * heightScale, 180f * widthScale, 35f * heightScale), iny + invertInfoy))
 				{
 					doMe();
 					if (staticC.inverty == "Yes")
@@ -206,7 +205,7 @@ public class Options : MonoBehaviour
 						updateyesno();
 					}
 				}
-				if (GUI.Button(new Rect(120f * widthScale, 195f * heightScale, 180f * widthScale, 35f * heightScale), RuntimeServices.op_Addition(inx, invertInfox)))
+				if (GUI.Button(new Rect(120f * widthScale, 195f * heightScale, 180f * widthScale, 35f * heightScale), inx + invertInfox))
 				{
 					doMe();
 					if (staticC.invertx == "Yes")

@@ -9,8 +9,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class TriggerChalkStory : MonoBehaviour
@@ -41,18 +39,15 @@ public class TriggerChalkStory : MonoBehaviour
         if (other.gameObject.name == "Player(Clone)Mine")
         {
             question.SetActive(false);
-            int num = 0;
-            GameObject[] array;
-            int length;
             // Hides every story object so that only the newly selected one is left active.
-            for (array = obj, length = array.Length; num < length; num++)
+            foreach (GameObject storyObject in obj)
             {
-                array[num].SetActive(false);
+                storyObject.SetActive(false);
             }
             staticC.chalkStory++;
             // Wraps past the last index back to 1, not 0: with 12 objects, step 11 becomes 12 and
             // is reset to 1.
-            if (staticC.chalkStory >= Extensions.get_length(obj)) staticC.chalkStory = 1;
+            if (staticC.chalkStory >= obj.Length) staticC.chalkStory = 1;
             obj[staticC.chalkStory].SetActive(true);
             // While the counter is below 11, it takes the story index and the step is worth 15
             // points. From 11 on, each step earns 2. For example, reaching step 11 sets the

@@ -10,9 +10,6 @@ using System;
 using System.Collections;
 using System.Globalization;
 using UnityEngine;
-using Boo.Lang;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class VCIP : MonoBehaviour
@@ -110,7 +107,7 @@ public class VCIP : MonoBehaviour
         // both show Retry. The reply is a dot-decimal number whatever the device's locale.
         if (!string.IsNullOrEmpty(www.error))
         {
-            Debug.Log(RuntimeServices.op_Addition("Error: ", www.error));
+            Debug.Log("Error: " + www.error);
             state = 1;
         }
         else if (www.text == string.Empty || www.text == null || !float.TryParse(www.text, NumberStyles.Float, CultureInfo.InvariantCulture, out remote))
@@ -151,7 +148,7 @@ public class VCIP : MonoBehaviour
         yield return www;
         if (!string.IsNullOrEmpty(www.error))
         {
-            Debug.Log(RuntimeServices.op_Addition("Error: ", www.error));
+            Debug.Log("Error: " + www.error);
             state = 5;
         }
         else
@@ -164,7 +161,7 @@ public class VCIP : MonoBehaviour
             }
             else
             {
-                Debug.Log(RuntimeServices.op_Addition("use remote ip:", www.text));
+                Debug.Log("use remote ip:" + www.text);
                 staticC.serverIP = www.text;
                 state = 7;
             }
