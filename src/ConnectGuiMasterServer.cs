@@ -61,7 +61,7 @@ public class ConnectGuiMasterServer : MonoBehaviour
 		if (staticC.playerName != string.Empty) inputField = staticC.playerName;
 		chooseLanguage();
 		testMessage = connecting + " 1...";
-		StartCoroutine_Auto(Connect());
+		StartCoroutine(Connect());
 	}
 
 	public virtual IEnumerator Connect()
@@ -98,7 +98,7 @@ public class ConnectGuiMasterServer : MonoBehaviour
 				{
 					hasReady = true;
 					wait = true;
-					StartCoroutine_Auto(pleaseWait());
+					StartCoroutine(pleaseWait());
 					checkWords();
 					staticC.playerName = inputField;
 					UnityEngine.PlayerPrefs.SetString("PLAYERNAME", staticC.playerName);
@@ -158,7 +158,7 @@ public class ConnectGuiMasterServer : MonoBehaviour
 	{
 		UnityEngine.Debug.Log("Connected to server");
 		testMessage = loading;
-		StartCoroutine_Auto(startChat());
+		StartCoroutine(startChat());
 	}
 
 	public virtual IEnumerator startChat()

@@ -59,7 +59,7 @@ public class TriggerChalkStory : MonoBehaviour
             }
             else staticC.totalScoreChapter4 += 2;
             // The coroutine plays its first clip at once and keeps running after save returns.
-            StartCoroutine_Auto(soundEvents());
+            StartCoroutine(soundEvents());
             save();
         }
     }
@@ -67,7 +67,7 @@ public class TriggerChalkStory : MonoBehaviour
     public virtual void OnTriggerExit(Collider other)
     {
         // Only exit starts the cooldown, so standing inside the trigger does not re-arm it.
-        if (other.gameObject.name == "Player(Clone)Mine") StartCoroutine_Auto(wait());
+        if (other.gameObject.name == "Player(Clone)Mine") StartCoroutine(wait());
     }
 
     public virtual IEnumerator wait()

@@ -87,11 +87,11 @@ public class VCIP : MonoBehaviour
         customSkin.label.fontSize = (int)(11f * heightScale);
         yield return new WaitForSeconds(0.5f);
         // Developers skip both network requests and go straight to the scene load.
-        if (staticC.isDeveloper) StartCoroutine_Auto(completed());
+        if (staticC.isDeveloper) StartCoroutine(completed());
         else
         {
             yield return new WaitForSeconds(0.5f);
-            StartCoroutine_Auto(GetVC());
+            StartCoroutine(GetVC());
         }
         yield break;
     }
@@ -125,7 +125,7 @@ public class VCIP : MonoBehaviour
             if (!(staticC.thisVersion < staticC.remoteVersion))
             {
                 state = 3;
-                StartCoroutine_Auto(GetIP());
+                StartCoroutine(GetIP());
             }
             else
             {
@@ -165,7 +165,7 @@ public class VCIP : MonoBehaviour
                 staticC.serverIP = www.text;
                 state = 7;
             }
-            StartCoroutine_Auto(completed());
+            StartCoroutine(completed());
         }
         yield break;
     }
@@ -205,9 +205,9 @@ public class VCIP : MonoBehaviour
                     // failure.
                     state = 0;
                     this.audio.Play();
-                    StartCoroutine_Auto(wait());
-                    StartCoroutine_Auto(GetVC());
-                    StartCoroutine_Auto(retrying());
+                    StartCoroutine(wait());
+                    StartCoroutine(GetVC());
+                    StartCoroutine(retrying());
                 }
             }
             GUI.Label(new Rect(90f * widthScale, 50f * heightScale, 390f * widthScale, 40f * heightScale), "Check your internet/firewalls.");

@@ -281,11 +281,6 @@ namespace UnityEngine
 			return Player.StartCoroutine(this, routine);
 		}
 
-		public Coroutine StartCoroutine_Auto(IEnumerator routine)
-		{
-			return Player.StartCoroutine(this, routine);
-		}
-
 		public Coroutine StartCoroutine(string methodName)
 		{
 			return Player.StartCoroutine(this, (IEnumerator)Player.Call(this, methodName, null, false, false));
