@@ -5,14 +5,8 @@ using System;
 public class DontDestroyOnLoad : MonoBehaviour
 {
 
-	public DontDestroyOnLoad() //constructor
-	{
-	}
 	public virtual void Awake()
 	{
 		UnityEngine.Object.DontDestroyOnLoad (gameObject) ;
-	}
-	public virtual void Main()
-	{
 	}
 }

@@ -51,8 +51,4 @@ public class LabelScaleText : MonoBehaviour
 		if(staticC.language == "it")
 		GUI.Label (new Rect (widthPos*widthScale, heightPos*heightScale, widthSize*widthScale, heightSize*heightScale), stringTextit);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

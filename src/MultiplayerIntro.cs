@@ -256,8 +256,4 @@ public class MultiplayerIntro : MonoBehaviour
             skip = "Saltare";
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

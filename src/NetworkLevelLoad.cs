@@ -78,8 +78,4 @@ public class NetworkLevelLoad : MonoBehaviour
         Network.RemoveRPCs(player);
         Network.DestroyPlayerObjects(player);
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -32,9 +32,6 @@ public class NetworkPlayerFP : MonoBehaviour
         }
         thisPos = transform.position;
     }
-    public virtual void Main()
-    {
-    }
     public NetworkPlayerFP()
     {
         RL = 1;

@@ -12,9 +12,6 @@ public class PreviewCycle : MonoBehaviour
 	public GUISkin customSkin;
 	private float widthScale;
 	private float heightScale;
-	public PreviewCycle() //constructor
-	{
-	}
 
 	public virtual void Start() //virtual allows methods to be overriden
 	{
@@ -57,9 +54,6 @@ public class PreviewCycle : MonoBehaviour
 			else
 				transform.GetChild(i).gameObject.SetActive(false);
 		}
-	}
-	public virtual void Main()
-	{
 	}
 
 }

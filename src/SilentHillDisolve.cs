@@ -36,7 +36,4 @@ public class SilentHillDisolve : MonoBehaviour
 		}
  
 	}
-	
-	public virtual void Main() {
-	}
 }

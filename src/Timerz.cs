@@ -5,10 +5,6 @@ using System;
 public class Timerz : MonoBehaviour
 {
 	
-	public Timerz() //constructor
-	{
-	}
-	
 	public virtual void Start()
 	{
 		staticC.bonusPoints = 0;
@@ -20,9 +16,5 @@ public class Timerz : MonoBehaviour
 	public virtual void timez()
 	{
 		staticC.timer = (int)Time.timeSinceLevelLoad;
-	}
-	
-	public virtual void Main()
-	{
 	}
 }

@@ -50,10 +50,6 @@ public class TriggerActivateAnimation : MonoBehaviour
 			Destroy(gameObject);
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 
 	
 }

@@ -9,10 +9,6 @@ public class TriggerActivateObject : MonoBehaviour
 	public float wait;
 	public GameObject @event;
 	
-	public TriggerActivateObject() //constructor
-	{
-	}
-	
 	
 	public virtual IEnumerator OnTriggerEnter()
 	{
@@ -20,9 +16,5 @@ public class TriggerActivateObject : MonoBehaviour
 		yield return new WaitForSeconds(wait);
 		@event.gameObject.SetActive(true);
 		
-	}
-	
-	public virtual void Main()
-	{
 	}
 }

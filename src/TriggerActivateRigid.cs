@@ -22,8 +22,5 @@ public class TriggerActivateRigid : MonoBehaviour
 			staticC.bonusPoints += 1;
 		}
 	}
-	public virtual void Main()
-	{
-	}
 
 }

@@ -23,7 +23,4 @@ public class TriggerActivateSound : MonoBehaviour
 			gameObject.GetComponent<AudioSource>().Play();
 		staticC.bonusPoints += bonusPoint;
 	}
-	public virtual void Main()
-	{
-	}
 }

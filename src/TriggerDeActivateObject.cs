@@ -8,19 +8,11 @@ public class TriggerDeActivateObject : MonoBehaviour
 	
 	public float waitDestroy;
 	public GameObject @event;
-
-	public TriggerDeActivateObject() //constructor
-	{
-	}
 	
 	public virtual IEnumerator OnTriggerEnter()
 	{
 		Destroy(GetComponent<Collider>());
 		yield return new WaitForSeconds(waitDestroy);
 		@event.gameObject.SetActive (false);
-	}
-	
-	public virtual void Main()
-	{
 	}
 }

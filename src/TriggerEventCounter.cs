@@ -5,14 +5,8 @@ using System;
 public class TriggerEventCounter : MonoBehaviour
 {
 	
-	public TriggerEventCounter() //constructor
-	{
-	}
 	public virtual void OnTriggerEnter()
 	{
 		staticC.eventCounter += 1;
-	}
-	public virtual void Main()
-	{
 	}
 }

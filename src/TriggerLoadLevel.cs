@@ -18,8 +18,5 @@ public class TriggerLoadLevel : MonoBehaviour
 		Screen.lockCursor = false;
 		Application.LoadLevel(levelName);
 	}
-	public virtual void Main()
-	{
-	}
 
 }

@@ -38,7 +38,4 @@ public class WaitAnimationPlay : MonoBehaviour
 		}
 		staticC.bonusPoints ++;
 	}
-	public virtual void Main()
-	{
-	}
 }

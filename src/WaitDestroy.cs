@@ -21,7 +21,4 @@ public class WaitDestroy : MonoBehaviour
 		else
 			Destroy(gameObject);
 	}
-	public virtual void Main()
-	{
-	}
 }

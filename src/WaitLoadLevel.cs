@@ -17,7 +17,4 @@ public class WaitLoadLevel : MonoBehaviour
 		yield return new WaitForSeconds(time);
 		Application.LoadLevel(levelName);
 	}
-	public virtual void Main()
-	{
-	}
 }

@@ -19,7 +19,4 @@ public class WaitSoundPlay : MonoBehaviour
 		else
 			GetComponent<AudioSource>().Play();
 	}
-	public virtual void Main()
-	{
-	}
 }

@@ -28,7 +28,4 @@ public class setFont : MonoBehaviour {
 		foreach(GUISkin skin in skinArray)
 			skin.font = ukFont;
 	}
-	
-	public virtual void Main() {
-	}
 }
