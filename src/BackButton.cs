@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System;
-using System.Runtime.CompilerServices; 
 
 
 [Serializable]
@@ -131,11 +130,6 @@ public class BackButton : MonoBehaviour
 			if(cv==1)
 				cb.SendMessage("showInt", SendMessageOptions .DontRequireReceiver );
 		}
-	}
-	
-	
-	public virtual void Main()
-	{
 	}
 	
 }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using System.Collections.Generic;
 
 [Serializable]
 public class ConnectGuiMasterServer : MonoBehaviour
@@ -14,9 +13,9 @@ public class ConnectGuiMasterServer : MonoBehaviour
 
 	private string inputField = staticC.playerName;
 
-	private float widthScale { get { return UnityEngine.Screen.width / 480f; } }
+	private float widthScale { get { return Screen.width / 480f; } }
 
-	private float heightScale { get { return UnityEngine.Screen.height / 320f; } }
+	private float heightScale { get { return Screen.height / 320f; } }
 
 	public GameObject chatOBJ;
 
@@ -46,10 +45,10 @@ public class ConnectGuiMasterServer : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		UnityEngine.MasterServer.ipAddress = "203.0.113.10";
-		UnityEngine.MasterServer.port = 23467;
-		UnityEngine.Network.natFacilitatorIP = "203.0.113.10";
-		UnityEngine.Network.natFacilitatorPort = 50006;
+		MasterServer.ipAddress = "203.0.113.10";
+		MasterServer.port = 23467;
+		Network.natFacilitatorIP = "203.0.113.10";
+		Network.natFacilitatorPort = 50006;
 	}
 
 	public virtual void Start()
@@ -57,7 +56,7 @@ public class ConnectGuiMasterServer : MonoBehaviour
 		customSkin.button.fontSize = (int)(17 * heightScale);
 		customSkin.label.fontSize = (int)(16 * heightScale);
 		customSkin.textField.fontSize = (int)(17 * heightScale);
-		staticC.playerName = UnityEngine.PlayerPrefs.GetString("PLAYERNAME");
+		staticC.playerName = PlayerPrefs.GetString("PLAYERNAME");
 		if (staticC.playerName != string.Empty) inputField = staticC.playerName;
 		chooseLanguage();
 		testMessage = connecting + " 1...";
@@ -66,112 +65,108 @@ public class ConnectGuiMasterServer : MonoBehaviour
 
 	public virtual IEnumerator Connect()
 	{
-		UnityEngine.MasterServer.RequestHostList(gameName);
-		yield return new UnityEngine.WaitForSeconds(2f);
+		MasterServer.RequestHostList(gameName);
+		yield return new WaitForSeconds(2f);
 		testMessage = connecting + " 2...";
 	}
 
 	public virtual void OnGUI()
 	{
-		UnityEngine.GUI.skin = customSkin;
+		GUI.skin = customSkin;
 		if (!hideMS)
 		{
-			UnityEngine.GUI.skin = customSkin;
-			UnityEngine.GUI.Label(new UnityEngine.Rect(0 * widthScale, 30 * heightScale, 480 * widthScale, 35 * heightScale), testMessage);
-			UnityEngine.HostData[] data = UnityEngine.MasterServer.PollHostList();
+			GUI.skin = customSkin;
+			GUI.Label(new Rect(0 * widthScale, 30 * heightScale, 480 * widthScale, 35 * heightScale), testMessage);
+			HostData[] data = MasterServer.PollHostList();
 			int yDistance = 0;
-			int i = 0;
-			int data_length = data.Length;
-			while (i < data_length)
+			foreach (HostData host in data)
 			{
 				if (!hasListed)
 				{
 					hasListed = true;
 					testMessage = connecting + " 3...";
 				}
-				string name = data[i].connectedPlayers + "/" + data[i].playerLimit;
-				UnityEngine.GUI.Label(new UnityEngine.Rect(65 * widthScale, (90 + yDistance) * heightScale, 270 * widthScale, 35 * heightScale), data[i].gameName);
-				UnityEngine.GUI.Label(new UnityEngine.Rect(340 * widthScale, (90 + yDistance) * heightScale, 70 * widthScale, 35 * heightScale), name);
-				UnityEngine.GUI.Label(new UnityEngine.Rect(90 * widthScale, (145 + yDistance) * heightScale, 55 * widthScale, 40 * heightScale), Name + ":");
-				inputField = UnityEngine.GUI.TextField(new UnityEngine.Rect(145 * widthScale, (145 + yDistance) * heightScale, 165 * widthScale, 40 * heightScale), inputField, 10);
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(295 * widthScale, (145 + yDistance) * heightScale, 105 * widthScale, 40 * heightScale), submit) && !wait)
+				string players = host.connectedPlayers + "/" + host.playerLimit;
+				GUI.Label(new Rect(65 * widthScale, (90 + yDistance) * heightScale, 270 * widthScale, 35 * heightScale), host.gameName);
+				GUI.Label(new Rect(340 * widthScale, (90 + yDistance) * heightScale, 70 * widthScale, 35 * heightScale), players);
+				GUI.Label(new Rect(90 * widthScale, (145 + yDistance) * heightScale, 55 * widthScale, 40 * heightScale), Name + ":");
+				inputField = GUI.TextField(new Rect(145 * widthScale, (145 + yDistance) * heightScale, 165 * widthScale, 40 * heightScale), inputField, 10);
+				if (GUI.Button(new Rect(295 * widthScale, (145 + yDistance) * heightScale, 105 * widthScale, 40 * heightScale), submit) && !wait)
 				{
 					hasReady = true;
 					wait = true;
 					StartCoroutine(pleaseWait());
 					checkWords();
 					staticC.playerName = inputField;
-					UnityEngine.PlayerPrefs.SetString("PLAYERNAME", staticC.playerName);
+					PlayerPrefs.SetString("PLAYERNAME", staticC.playerName);
 					testMessage = connecting + " 4...";
 					audio.Play();
-					UnityEngine.Network.Connect(data[i]);
+					Network.Connect(host);
 				}
 				yDistance += 40;
 				if (!hasReady)
 				{
 					testMessage = ready + "..";
 				}
-				i++;
 			}
 		}
 	}
 
 	public virtual IEnumerator pleaseWait()
 	{
-		yield return new UnityEngine.WaitForSeconds(3f);
+		yield return new WaitForSeconds(3f);
 		wait = false;
 	}
 
-	public virtual void OnFailedToConnectToMasterServer(UnityEngine.NetworkConnectionError info)
+	public virtual void OnFailedToConnectToMasterServer(NetworkConnectionError info)
 	{
-		UnityEngine.Debug.Log("ms fail " + info);
+		Debug.Log("ms fail " + info);
 		testMessage = error + " - " + info;
 	}
 
-	public virtual void OnFailedToConnect(UnityEngine.NetworkConnectionError info)
+	public virtual void OnFailedToConnect(NetworkConnectionError info)
 	{
-		UnityEngine.Debug.Log("failed " + info);
+		Debug.Log("failed " + info);
 		testMessage = error + " - " + info;
 	}
 
-	public virtual void OnPlayerConnected(UnityEngine.NetworkPlayer player)
+	public virtual void OnPlayerConnected(NetworkPlayer player)
 	{
-		UnityEngine.Debug.Log("Player " + " connected from " + player.ipAddress + ":" + player.port);
+		Debug.Log("Player " + " connected from " + player.ipAddress + ":" + player.port);
 		testMessage = "Player " + " connected " + player.ipAddress + ":" + player.port;
 	}
 
-	public virtual void OnPlayerDisconnected(UnityEngine.NetworkPlayer player)
+	public virtual void OnPlayerDisconnected(NetworkPlayer player)
 	{
-		UnityEngine.Debug.Log("Clean up after player " + player);
+		Debug.Log("Clean up after player " + player);
 		testMessage = "Player " + " disconnected " + player.ipAddress + ":" + player.port;
-		UnityEngine.Network.RemoveRPCs(player);
-		UnityEngine.Network.DestroyPlayerObjects(player);
+		Network.RemoveRPCs(player);
+		Network.DestroyPlayerObjects(player);
 	}
 
 	public virtual void OnServerInitialized()
 	{
-		UnityEngine.Debug.Log("Server initialized and ready");
+		Debug.Log("Server initialized and ready");
 		testMessage = loading;
 	}
 
 	public virtual void OnConnectedToServer()
 	{
-		UnityEngine.Debug.Log("Connected to server");
+		Debug.Log("Connected to server");
 		testMessage = loading;
 		StartCoroutine(startChat());
 	}
 
 	public virtual IEnumerator startChat()
 	{
-		yield return new UnityEngine.WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		hideMS = true;
-		yield return new UnityEngine.WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		chatOBJ.gameObject.SetActive(true);
 	}
 
 	public virtual void checkWords()
 	{
-		string checkObj = string.Empty;
 		inputField = inputField.Replace("A", "a");
 		inputField = inputField.Replace("B", "b");
 		inputField = inputField.Replace("C", "c");
@@ -219,8 +214,6 @@ public class ConnectGuiMasterServer : MonoBehaviour
 		inputField = inputField.Replace("{", "@");
 		inputField = inputField.Replace("}", "~");
 		inputField = inputField.Replace("\\", "@");
-		checkObj = inputField;
-		inputField = checkObj;
 	}
 
 	public virtual void chooseLanguage()
@@ -270,9 +263,5 @@ public class ConnectGuiMasterServer : MonoBehaviour
 			connecting = "Collegamento";
 			ready = "pronto";
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -10,12 +10,12 @@ public class DistanceChecker : MonoBehaviour
 
 	public virtual void Start()
 	{
-		InvokeRepeating("distance", (float)1, 1f);
+		InvokeRepeating("distance", 1f, 1f);
 	}
 
 	public virtual void distance()
 	{
-		if (UnityEngine.Vector3.Distance(transform.position, player.position) < Distance)
+		if (Vector3.Distance(transform.position, player.position) < Distance)
 		{
 			light.enabled = true;
 		}
@@ -23,9 +23,5 @@ public class DistanceChecker : MonoBehaviour
 		{
 			light.enabled = false;
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -5,7 +5,7 @@ public class DoorEvents : MonoBehaviour
 {
     public GameObject[] obj;
     public Collider collider2;
-    int tempInt;
+    int rattleCount;
     void OnTriggerEnter(Collider other)
     {
 	if (other.gameObject.name == "Player(Clone)Mine")
@@ -29,9 +29,9 @@ public class DoorEvents : MonoBehaviour
     {
 	yield return new WaitForSeconds(0.5f);
 	obj[1].audio.Play();
-	while (tempInt < 20)
+	while (rattleCount < 20)
 	{
-	    tempInt += 1;
+	    rattleCount += 1;
 	    Vector3 pos = obj[2].transform.localPosition;
 	    pos.z = 0.04f;
 	    obj[2].transform.localPosition = pos;
@@ -42,7 +42,7 @@ public class DoorEvents : MonoBehaviour
 	    yield return new WaitForSeconds(0.15f);
 	}
 	yield return new WaitForSeconds(10);
-	tempInt = 0;
+	rattleCount = 0;
 	collider.enabled = true;
 	collider2.enabled = true;
     }

@@ -326,8 +326,8 @@ public class Highscore : MonoBehaviour {
 	
 	// Find the Hash for a string
 	public string Md5Sum(string input) {
-		MD5 md5 = System.Security.Cryptography.MD5.Create();
-		byte[] inputBytes = System.Text.Encoding.ASCII.GetBytes(input);
+		MD5 md5 = MD5.Create();
+		byte[] inputBytes = Encoding.ASCII.GetBytes(input);
 		byte[] hash = md5.ComputeHash(inputBytes);
 		StringBuilder sb = new StringBuilder();
 		for (int i = 0; i < hash.Length; i++) {

@@ -27,8 +27,8 @@ public class Instructions : MonoBehaviour
 	public AudioClip noteS;
 	public AudioClip stingS;
 	int _event = 9;
-	float widthScale { get { return (Screen.width / 480f); } }
-	float heightScale { get { return (Screen.height / 320f); } }
+	float widthScale { get { return Screen.width / 480f; } }
+	float heightScale { get { return Screen.height / 320f; } }
 	bool showGUI;
 	bool showNext;
 	string labels = string.Empty;

@@ -562,12 +562,7 @@ public class Interact1 : MonoBehaviour {
 		}
 		
 	    public virtual  void  Start (){
-	    	switch(Screen.fullScreen)
-		    	{
-		    	  default:
-		    	        customSkin.label.fontSize =(int)(10*heightScale);
-		    	   		break;
-		    	}
+	    	customSkin.label.fontSize =(int)(10*heightScale);
 		    
 		    
 		}
@@ -699,6 +694,4 @@ public class Interact1 : MonoBehaviour {
 		Instantiate(buttonSound);
 	
 	}
- 
-		public virtual  void  Main (){}
 }

@@ -316,7 +316,6 @@ public class Interact2 : MonoBehaviour
         hide();
         disNue.gameObject.SetActive(true);
         chatEnded();
-        yield break;
     }
     public virtual IEnumerator speechTalkSickened()
     {
@@ -346,7 +345,6 @@ public class Interact2 : MonoBehaviour
         hide();
         disSick.gameObject.SetActive(true);
         chatEnded();
-        yield break;
     }
     public virtual IEnumerator speechTalkShocked()
     {
@@ -376,7 +374,6 @@ public class Interact2 : MonoBehaviour
         hide();
         disShok.gameObject.SetActive(true);
         chatEnded();
-        yield break;
     }
     public virtual IEnumerator speechTalkShocked2()
     {
@@ -409,7 +406,6 @@ public class Interact2 : MonoBehaviour
         targetRotation = new Vector3(-82f, -2.15f, 3.5f);
         StartCoroutine(lookAt());
         chatEnded();
-        yield break;
     }
     public virtual IEnumerator speechTalkConfused()
     {
@@ -439,7 +435,6 @@ public class Interact2 : MonoBehaviour
         hide();
         disCon.gameObject.SetActive(true);
         chatEnded();
-        yield break;
     }
     public virtual IEnumerator speechPick()
     {
@@ -471,7 +466,6 @@ public class Interact2 : MonoBehaviour
         hide();
         disNue.gameObject.SetActive(true);
         chatEnded();
-        yield break;
     }
     public virtual IEnumerator speechPickShocked()
     {
@@ -509,7 +503,6 @@ public class Interact2 : MonoBehaviour
         hide();
         disShok.gameObject.SetActive(true);
         chatEnded();
-        yield break;
     }
     public virtual IEnumerator speechPickConfused()
     {
@@ -547,7 +540,6 @@ public class Interact2 : MonoBehaviour
         hide();
         disCon.gameObject.SetActive(true);
         chatEnded();
-        yield break;
     }
     public virtual IEnumerator speechWaitShocked()
     {
@@ -589,7 +581,6 @@ public class Interact2 : MonoBehaviour
         hide();
         disShok.gameObject.SetActive(true);
         chatEnded();
-        yield break;
     }
     public virtual IEnumerator speechPickNote()
     {
@@ -623,7 +614,6 @@ public class Interact2 : MonoBehaviour
         HB.audio.volume = 0.6f;
         HB.audio.pitch = 0.6f;
         showNext1 = true;
-        yield break;
     }
     public virtual IEnumerator speechWaitTalkConfusedShocked()
     {
@@ -668,7 +658,6 @@ public class Interact2 : MonoBehaviour
         yield return new WaitForSeconds(1.5f);
         HB.audio.pitch = 1.5f;
         showNext3 = true;
-        yield break;
     }
     public virtual void chatEnded()
     {

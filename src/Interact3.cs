@@ -11,7 +11,6 @@
  */
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 /// <summary>
 /// Holds the inspector references for both speakers' portraits, the sounds and the scene props. It
@@ -100,8 +99,8 @@ public class Interact3 : MonoBehaviour
 	public string chatText = "dummy text";
 
 	/// <summary>
-	/// Scale factors against a 480 by 320 reference screen. They are computed once, when the
-	/// component is created. Example: on 960 by 640 both are 2, so a 290-unit box becomes 580
+	/// Scale factors against a 480 by 320 reference screen. They are recomputed from the screen
+	/// size on every use. Example: on 960 by 640 both are 2, so a 290-unit box becomes 580
 	/// pixels wide. Most sizes in OnGUI multiply by heightScale even when they are horizontal, so
 	/// on a wider screen the boxes keep their shape and do not stretch.
 	/// </summary>
@@ -249,23 +248,16 @@ public class Interact3 : MonoBehaviour
 		// tilt on that axis.
 		if (this.transform.rotation.x != 0)
 		{
-			int x = 0;
-			Quaternion y = this.transform.rotation;
-			float num = x;
-			y.x = num;
-			Quaternion rotation = y;
+			Quaternion rotation = this.transform.rotation;
+			rotation.x = 0;
 			this.transform.rotation = rotation;
 		}
 		if (this.transform.rotation.z != 0)
 		{
-			int x2 = 0;
-			Quaternion y2 = this.transform.rotation;
-			float num = x2;
-			y2.z = num;
-			Quaternion rotation2 = y2;
-			this.transform.rotation = rotation2;
+			Quaternion rotation = this.transform.rotation;
+			rotation.z = 0;
+			this.transform.rotation = rotation;
 		}
-		yield break;
 	}
 
 	/// <summary>
@@ -334,7 +326,7 @@ public class Interact3 : MonoBehaviour
 			this.chatText = this.bridgez;
 			this.showGUI = true;
 			StartCoroutine(this.speechSuiSomething());
-			UnityEngine.Object.Destroy(otherObject.gameObject);
+			Destroy(otherObject.gameObject);
 		}
 		else if (otherObject.gameObject.tag == "bike")
 		{
@@ -346,7 +338,7 @@ public class Interact3 : MonoBehaviour
 			this.showGUI = true;
 			StartCoroutine(this.speech());
 			this.audio.PlayOneShot(this.nobodyS);
-			UnityEngine.Object.Destroy(otherObject.gameObject);
+			Destroy(otherObject.gameObject);
 		}
 		else if (otherObject.gameObject.tag == "boats")
 		{
@@ -362,7 +354,7 @@ public class Interact3 : MonoBehaviour
 			this.showGUI = true;
 			StartCoroutine(this.speechShock());
 			this.audio.PlayOneShot(this.ghostS);
-			UnityEngine.Object.Destroy(otherObject.gameObject);
+			Destroy(otherObject.gameObject);
 		}
 		else if (otherObject.gameObject.tag == "alleyway")
 		{
@@ -374,7 +366,7 @@ public class Interact3 : MonoBehaviour
 			this.showGUI = true;
 			StartCoroutine(this.speech());
 			this.audio.PlayOneShot(this.trashS);
-			UnityEngine.Object.Destroy(otherObject.gameObject);
+			Destroy(otherObject.gameObject);
 		}
 		else if (otherObject.gameObject.tag == "woodendoor")
 		{
@@ -384,7 +376,7 @@ public class Interact3 : MonoBehaviour
 			this.showGUI = true;
 			StartCoroutine(this.speech());
 			this.audio.PlayOneShot(this.blockedS);
-			UnityEngine.Object.Destroy(otherObject.gameObject);
+			Destroy(otherObject.gameObject);
 		}
 		else if (otherObject.gameObject.tag == "generator")
 		{
@@ -397,7 +389,7 @@ public class Interact3 : MonoBehaviour
 			this.showGUI = true;
 			StartCoroutine(this.speechShock());
 			this.audio.PlayOneShot(this.damnS);
-			UnityEngine.Object.Destroy(otherObject.gameObject);
+			Destroy(otherObject.gameObject);
 		}
 		else if (otherObject.gameObject.tag == "watersplash")
 		{
@@ -411,7 +403,7 @@ public class Interact3 : MonoBehaviour
 			this.showGUI = true;
 			StartCoroutine(this.speechShockShock());
 			this.audio.PlayOneShot(this.damnS);
-			UnityEngine.Object.Destroy(otherObject.gameObject);
+			Destroy(otherObject.gameObject);
 		}
 		else if (otherObject.gameObject.tag == "woodlocked")
 		{
@@ -421,7 +413,7 @@ public class Interact3 : MonoBehaviour
 			this.showGUI = true;
 			StartCoroutine(this.speech());
 			this.audio.PlayOneShot(this.blockedS);
-			UnityEngine.Object.Destroy(otherObject.gameObject);
+			Destroy(otherObject.gameObject);
 		}
 		else if (otherObject.gameObject.tag == "carwater")
 		{
@@ -437,7 +429,7 @@ public class Interact3 : MonoBehaviour
 			this.showGUI = true;
 			StartCoroutine(this.speechShock());
 			this.audio.PlayOneShot(this.ghostS);
-			UnityEngine.Object.Destroy(otherObject.gameObject);
+			Destroy(otherObject.gameObject);
 		}
 		else if (otherObject.gameObject.tag == "signpost")
 		{
@@ -447,7 +439,7 @@ public class Interact3 : MonoBehaviour
 			this.showGUI = true;
 			StartCoroutine(this.speech());
 			this.audio.PlayOneShot(this.somethingS);
-			UnityEngine.Object.Destroy(otherObject.gameObject);
+			Destroy(otherObject.gameObject);
 		}
 		else if (otherObject.gameObject.tag == "plank")
 		{
@@ -462,7 +454,7 @@ public class Interact3 : MonoBehaviour
 			StartCoroutine(this.speechShock());
 			this.audio.PlayOneShot(this.ghostS);
 			StartCoroutine(this.speechSui());
-			UnityEngine.Object.Destroy(otherObject.gameObject);
+			Destroy(otherObject.gameObject);
 		}
 		else if (otherObject.gameObject.tag == "cafe")
 		{
@@ -480,7 +472,7 @@ public class Interact3 : MonoBehaviour
 			yield return new WaitForSeconds(0.5f);
 			StartCoroutine(this.speechLeerTalk());
 			this.audio.PlayOneShot(this.nobodyS);
-			UnityEngine.Object.Destroy(otherObject.gameObject);
+			Destroy(otherObject.gameObject);
 		}
 		else if (otherObject.gameObject.tag == "planebridge")
 		{
@@ -494,7 +486,7 @@ public class Interact3 : MonoBehaviour
 			yield return new WaitForSeconds(0.5f);
 			StartCoroutine(this.speechLeerTalk());
 			this.audio.PlayOneShot(this.somethingS);
-			UnityEngine.Object.Destroy(otherObject.gameObject);
+			Destroy(otherObject.gameObject);
 		}
 		else if (otherObject.gameObject.tag == "boatmove")
 		{
@@ -507,7 +499,7 @@ public class Interact3 : MonoBehaviour
 			this.showGUI = true;
 			StartCoroutine(this.speechShock());
 			this.audio.PlayOneShot(this.somethingS);
-			UnityEngine.Object.Destroy(otherObject.gameObject);
+			Destroy(otherObject.gameObject);
 		}
 		else if (otherObject.gameObject.tag == "behindboats")
 		{
@@ -519,7 +511,7 @@ public class Interact3 : MonoBehaviour
 			this.showGUI = true;
 			StartCoroutine(this.speechShock());
 			this.audio.PlayOneShot(this.blockedS);
-			UnityEngine.Object.Destroy(otherObject.gameObject);
+			Destroy(otherObject.gameObject);
 		}
 		else if (otherObject.gameObject.tag == "lockerschool")
 		{
@@ -529,7 +521,7 @@ public class Interact3 : MonoBehaviour
 			this.showGUI = true;
 			StartCoroutine(this.speech());
 			this.audio.PlayOneShot(this.somethingS);
-			UnityEngine.Object.Destroy(otherObject.gameObject);
+			Destroy(otherObject.gameObject);
 		}
 		else if (otherObject.gameObject.tag == "school")
 		{
@@ -542,7 +534,7 @@ public class Interact3 : MonoBehaviour
 			this.showGUI = true;
 			StartCoroutine(this.speechShock());
 			this.audio.PlayOneShot(this.somethingS);
-			UnityEngine.Object.Destroy(otherObject.gameObject);
+			Destroy(otherObject.gameObject);
 		}
 		else if (otherObject.gameObject.tag == "teacherboard")
 		{
@@ -558,7 +550,7 @@ public class Interact3 : MonoBehaviour
 			yield return new WaitForSeconds(1.5f);
 			StartCoroutine(this.speechLeerTalkLeer());
 			this.audio.PlayOneShot(this.noteS);
-			UnityEngine.Object.Destroy(otherObject.gameObject);
+			Destroy(otherObject.gameObject);
 		}
 		else if (otherObject.gameObject.tag == "corner")
 		{
@@ -571,7 +563,7 @@ public class Interact3 : MonoBehaviour
 			this.suiLeer.gameObject.SetActive(true);
 			StartCoroutine(this.speechLeerTalkLeer());
 			this.audio.PlayOneShot(this.somethingS);
-			UnityEngine.Object.Destroy(otherObject.gameObject);
+			Destroy(otherObject.gameObject);
 		}
 		else if (otherObject.gameObject.tag == "schooldis")
 		{
@@ -585,7 +577,7 @@ public class Interact3 : MonoBehaviour
 			this.showGUI = true;
 			StartCoroutine(this.speechShockDis());
 			this.audio.PlayOneShot(this.ghostS);
-			UnityEngine.Object.Destroy(otherObject.gameObject);
+			Destroy(otherObject.gameObject);
 		}
 		else if (otherObject.gameObject.tag == "watercube")
 		{
@@ -596,7 +588,6 @@ public class Interact3 : MonoBehaviour
 			this.audio.PlayOneShot(this.screamS);
 			InvokeRepeating("waterDeath", 0.01f, 0.01f);
 		}
-		yield break;
 	}
 
 	/// <summary>
@@ -618,7 +609,7 @@ public class Interact3 : MonoBehaviour
 			// pauseSpeed is static, and the cursor lock and Time.timeScale are global, so all
 			// three are reset before loading; otherwise they would carry into the reloaded scene.
 			staticC.pauseSpeed = 1f;
-			UnityEngine.Screen.lockCursor = false;
+			Screen.lockCursor = false;
 			Time.timeScale = 1f;
 			Application.LoadLevel("Chapter3");
 		}
@@ -1307,7 +1298,6 @@ public class Interact3 : MonoBehaviour
 			this.diswhatz = "Aspetta, che cosa? Cosa stai dicendo ...?";
 			this.itwasmez = "Sciocco DiS, si aveva nulla a che fare con l'uccisione quelle persone, o il vostro migliore amico, Vigil. Sono stato io ... Sui ... tutto lungo ...";
 		}
-		return;
 	}
 
 	/// <summary>
@@ -1430,7 +1420,6 @@ public class Interact3 : MonoBehaviour
 				}
 			}
 		}
-		return;
 	}
 
 	/// <summary>
@@ -1439,9 +1428,5 @@ public class Interact3 : MonoBehaviour
 	public virtual void doMe()
 	{
 		Instantiate(this.buttonSound);
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -879,7 +879,5 @@ public IEnumerator waitButt()
 		yield return new WaitForSeconds(20);	
 		Application.LoadLevel 								("Chapter2Finish");
 		}
-	public void Main () {
-	}
 		   
 }

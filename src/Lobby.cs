@@ -18,7 +18,7 @@ public class Lobby : MonoBehaviour
    public GUISkin customSkin;
    int windowSize;
    int port = 25011;
-   System.Collections.IEnumerator wait()
+   IEnumerator wait()
    {
      hasWaited = false;
      yield return new WaitForSeconds(0.2f);
@@ -32,29 +32,28 @@ public class Lobby : MonoBehaviour
 	Network.natFacilitatorPort = 50006;
 	Debug.Log("Master Server Info:" + MasterServer.ipAddress + ":" + MasterServer.port + ":dmh");
    }
-   System.Collections.IEnumerator Start()
+   IEnumerator Start()
    {
-	bool offline = true;
 	customSkin.button.fontSize = (int)(16 * heightScale);
 	customSkin.label.fontSize = (int)(14 * heightScale);
 	customSkin.textField.fontSize = (int)(16 * heightScale);
-	if (staticC.playOffline == offline)
+	if (staticC.playOffline)
 	{
 	    status = "Playing Offline..";
 	    networkLevelLoadOld = GameObject.Find("NetworkLevelLoad(Clone)");
 	    if (networkLevelLoadOld)
-		UnityEngine.Object.Destroy(networkLevelLoadOld.gameObject);
-	    UnityEngine.Object.Instantiate(networkLevelLoad);
+		Destroy(networkLevelLoadOld.gameObject);
+	    Instantiate(networkLevelLoad);
 	    Network.InitializeServer(63, port, false);
 	}
 	else
 	{
 	    networkLevelLoadOld = GameObject.Find("NetworkLevelLoad(Clone)");
 	    if (networkLevelLoadOld)
-		UnityEngine.Object.Destroy(networkLevelLoadOld.gameObject);
+		Destroy(networkLevelLoadOld.gameObject);
 	    if (!staticC.isDeveloper)
 	    {
-		UnityEngine.Object.Instantiate(networkLevelLoad);
+		Instantiate(networkLevelLoad);
 		MasterServer.RequestHostList("dmh");
 		yield return new WaitForSeconds(2f);
 		status = "Loading Sui's mind..";
@@ -72,7 +71,7 @@ public class Lobby : MonoBehaviour
 		MasterServer.RequestHostList("dmh");
 	}
     }
-    System.Collections.IEnumerator reTry()
+    IEnumerator reTry()
     {
 	yield return new WaitForSeconds(2f);
 	status = "Sui's mind needs internet..";
@@ -111,8 +110,8 @@ public class Lobby : MonoBehaviour
 		staticC.map = "Chapter 1";
 		networkLevelLoadOld = GameObject.Find("NetworkLevelLoad(Clone)");
 		if (networkLevelLoadOld)
-		    UnityEngine.Object.Destroy(networkLevelLoadOld.gameObject);
-		UnityEngine.Object.Instantiate(networkLevelLoad);
+		    Destroy(networkLevelLoadOld.gameObject);
+		Instantiate(networkLevelLoad);
 		Network.InitializeServer(63, port, false);
 		StartCoroutine(wait());
 	    }
@@ -121,8 +120,8 @@ public class Lobby : MonoBehaviour
 		staticC.map = "Chapter 2";
 		networkLevelLoadOld = GameObject.Find("NetworkLevelLoad(Clone)");
 		if (networkLevelLoadOld)
-		    UnityEngine.Object.Destroy(networkLevelLoadOld.gameObject);
-		UnityEngine.Object.Instantiate(networkLevelLoad);
+		    Destroy(networkLevelLoadOld.gameObject);
+		Instantiate(networkLevelLoad);
 		Network.InitializeServer(63, port, false);
 		StartCoroutine(wait());
 	    }
@@ -131,8 +130,8 @@ public class Lobby : MonoBehaviour
 		staticC.map = "Chapter 3";
 		networkLevelLoadOld = GameObject.Find("NetworkLevelLoad(Clone)");
 		if (networkLevelLoadOld)
-		    UnityEngine.Object.Destroy(networkLevelLoadOld.gameObject);
-		UnityEngine.Object.Instantiate(networkLevelLoad);
+		    Destroy(networkLevelLoadOld.gameObject);
+		Instantiate(networkLevelLoad);
 		Network.InitializeServer(63, port, false);
 		StartCoroutine(wait());
 	    }
@@ -141,8 +140,8 @@ public class Lobby : MonoBehaviour
 		staticC.map = "Chapter 4";
 		networkLevelLoadOld = GameObject.Find("NetworkLevelLoad(Clone)");
 		if (networkLevelLoadOld)
-		    UnityEngine.Object.Destroy(networkLevelLoadOld.gameObject);
-		UnityEngine.Object.Instantiate(networkLevelLoad);
+		    Destroy(networkLevelLoadOld.gameObject);
+		Instantiate(networkLevelLoad);
 		Network.InitializeServer(63, port, false);
 		StartCoroutine(wait());
 	    }
@@ -166,8 +165,8 @@ public class Lobby : MonoBehaviour
 		    status = "Entering " + host.comment + "..";
 		    networkLevelLoadOld = GameObject.Find("NetworkLevelLoad(Clone)");
 		    if (networkLevelLoadOld)
-			UnityEngine.Object.Destroy(networkLevelLoadOld.gameObject);
-		    UnityEngine.Object.Instantiate(networkLevelLoad);
+			Destroy(networkLevelLoadOld.gameObject);
+		    Instantiate(networkLevelLoad);
 		    Network.Connect(host);
 		    StartCoroutine(wait());
 		}
@@ -183,8 +182,8 @@ public class Lobby : MonoBehaviour
 	    {
 		networkLevelLoadOld = GameObject.Find("NetworkLevelLoad(Clone)");
 		if (networkLevelLoadOld)
-		    UnityEngine.Object.Destroy(networkLevelLoadOld.gameObject);
-		UnityEngine.Object.Instantiate(networkLevelLoad);
+		    Destroy(networkLevelLoadOld.gameObject);
+		Instantiate(networkLevelLoad);
 		Network.InitializeServer(63, port, false);
 		StartCoroutine(wait());
 	    }

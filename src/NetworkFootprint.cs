@@ -13,20 +13,13 @@ public class NetworkFootprint : MonoBehaviour
 
         while (obj.renderer.material.color.a >= 0.1f)
         {
-            Color val2;
-            float val1;
-
-            Color val = obj.renderer.material.color;
-            val.a = val1 = obj.renderer.material.color.a - 0.01F;
-            obj.renderer.material.color = val2 = val;
+            Color color = obj.renderer.material.color;
+            color.a = obj.renderer.material.color.a - 0.01F;
+            obj.renderer.material.color = color;
 
             yield return new WaitForSeconds(0.2f);
         }
 
-        Object.Destroy(gameObject);
-    }
-
-    public virtual void Main()
-    {
+        Destroy(gameObject);
     }
 }

@@ -123,57 +123,46 @@ public class NetworkObjEvent : MonoBehaviour
 
     public virtual void brighten()
     {
-        float val1, val3;
-        Color val2, val4;
+        Color color = materials[0].renderer.material.color;
+        color.r = 1;
+        materials[0].renderer.material.color = color;
 
-        Color val = materials[0].renderer.material.color;
-        val.r = val1 = 1;
-        materials[0].renderer.material.color = val2 = val;
+        color = materials[0].renderer.material.color;
+        color.g = 1;
+        materials[0].renderer.material.color = color;
 
-        val1 = 1;
-        val2 = materials[0].renderer.material.color;
-        val2.g = val3 = val1;
-        materials[0].renderer.material.color = val4 = val2;
-
-        val1 = 1;
-        val2 = materials[0].renderer.material.color;
-        val2.b = val3 = val1;
-        materials[0].renderer.material.color = val4 = val2;
+        color = materials[0].renderer.material.color;
+        color.b = 1;
+        materials[0].renderer.material.color = color;
 
         if (materials.Length > 1)
         {
-            val1 = 0.7f;
-            val2 = materials[1].renderer.material.color;
-            val2.r = val3 = val1;
-            materials[1].renderer.material.color = val4 = val2;
+            color = materials[1].renderer.material.color;
+            color.r = 0.7f;
+            materials[1].renderer.material.color = color;
 
-            val1 = 0.4f;
-            val2 = materials[1].renderer.material.color;
-            val2.g = val3 = val1;
-            materials[1].renderer.material.color = val4 = val2;
+            color = materials[1].renderer.material.color;
+            color.g = 0.4f;
+            materials[1].renderer.material.color = color;
 
-            val1 = 0.4f;
-            val2 = materials[1].renderer.material.color;
-            val2.b = val3 = val1;
-            materials[1].renderer.material.color = val4 = val2;
+            color = materials[1].renderer.material.color;
+            color.b = 0.4f;
+            materials[1].renderer.material.color = color;
         }
 
         if (materials.Length > 2)
         {
-            val1 = 0.6f;
-            val2 = materials[2].renderer.material.color;
-            val2.r = val3 = val1;
-            materials[2].renderer.material.color = val4 = val2;
+            color = materials[2].renderer.material.color;
+            color.r = 0.6f;
+            materials[2].renderer.material.color = color;
 
-            val1 = 0.3f;
-            val2 = materials[2].renderer.material.color;
-            val2.g = val3 = val1;
-            materials[2].renderer.material.color = val4 = val2;
+            color = materials[2].renderer.material.color;
+            color.g = 0.3f;
+            materials[2].renderer.material.color = color;
 
-            val1 = 0.3f;
-            val2 = materials[2].renderer.material.color;
-            val2.b = val3 = val1;
-            materials[2].renderer.material.color = val4 = val2;
+            color = materials[2].renderer.material.color;
+            color.b = 0.3f;
+            materials[2].renderer.material.color = color;
         }
     }
 
@@ -184,17 +173,14 @@ public class NetworkObjEvent : MonoBehaviour
 
         while (target.renderer.material.color.a >= 0.01f)
         {
-            float val1;
-            Color val2;
-
-            Color val = target.renderer.material.color;
-            val.a = val1 = target.renderer.material.color.a - 0.04F;
-            target.renderer.material.color = val2 = val;
+            Color color = target.renderer.material.color;
+            color.a = target.renderer.material.color.a - 0.04F;
+            target.renderer.material.color = color;
 
             yield return new WaitForSeconds(0.15f);
         }
 
-        Object.Destroy(parent.gameObject);
+        Destroy(parent.gameObject);
     }
 
     public virtual IEnumerator fade()
@@ -203,36 +189,23 @@ public class NetworkObjEvent : MonoBehaviour
 
         while (materials[0].renderer.material.color.r >= 0.01f)
         {
-            int i = 0;
-            int valarray = materials.Length;
-            while (i < valarray)
+            foreach (GameObject materialObject in materials)
             {
-                float val1, val3;
-                Color val2, val4;
+                Color color = materialObject.renderer.material.color;
+                color.r = materialObject.renderer.material.color.r - 0.03F;
+                materialObject.renderer.material.color = color;
 
-                Color val = materials[i].renderer.material.color;
-                val.r = val1 = materials[i].renderer.material.color.r - 0.03F;
-                materials[i].renderer.material.color = val2 = val;
+                color = materialObject.renderer.material.color;
+                color.g = materialObject.renderer.material.color.g - 0.06F;
+                materialObject.renderer.material.color = color;
 
-                val1 = materials[i].renderer.material.color.g - 0.06F;
-                val2 = materials[i].renderer.material.color;
-                val2.g = val3 = val1;
-                materials[i].renderer.material.color = val4 = val2;
-
-                val1 = materials[i].renderer.material.color.b - 0.06F;
-                val2 = materials[i].renderer.material.color;
-                val2.b = val3 = val1;
-                materials[i].renderer.material.color = val4 = val2;
-
-                i++;
+                color = materialObject.renderer.material.color;
+                color.b = materialObject.renderer.material.color.b - 0.06F;
+                materialObject.renderer.material.color = color;
             }
             yield return new WaitForSeconds(0.15f);
         }
 
-        Object.Destroy(parent.gameObject);
-    }
-
-    public virtual void Main()
-    {
+        Destroy(parent.gameObject);
     }
 }

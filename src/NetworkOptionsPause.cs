@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using System.Collections.Generic;
 
 [System.Serializable]
 public class NetworkOptionsPause : MonoBehaviour
@@ -10,7 +9,6 @@ public class NetworkOptionsPause : MonoBehaviour
     {
         widthScale = Screen.width / 480.0f;
         heightScale = Screen.height / 320.0f;
-        bool isServer = true;
         customSkin.button.fontSize = (int) (14 * heightScale);
         customSkinHighlighted.button.fontSize = (int) (15 * heightScale);
         customSkin.label.fontSize = (int) (12 * heightScale);
@@ -30,7 +28,7 @@ public class NetworkOptionsPause : MonoBehaviour
         {
             staticC.eventCounterChapter4 = 0	;
         }
-        if (Network.isServer == isServer)
+        if (Network.isServer)
         {
             IsServer = true;
         }
@@ -441,7 +439,7 @@ public class NetworkOptionsPause : MonoBehaviour
     [RPC]
     public virtual IEnumerator  networkAT( string ntext   )
     {
-        tempText = ntext;
+        lastNetworkText = ntext;
         adventureText[1] = ntext;
 
         if (adventureText[1].Contains(" is scared.."))
@@ -453,10 +451,10 @@ public class NetworkOptionsPause : MonoBehaviour
             staticC.totalScoreChapter4  += 1;
         }
 
-        if (tempText == ntext)
+        if (lastNetworkText == ntext)
         {
             yield return new WaitForSeconds(5);
-            if (tempText == ntext)
+            if (lastNetworkText == ntext)
             {
                 adventureText[1] = string.Empty;
             }
@@ -470,11 +468,11 @@ public class NetworkOptionsPause : MonoBehaviour
     }
     public virtual IEnumerator chatAT()
     {
-        tempText2 = adventureText[0];
-        if (tempText2 == adventureText[0])
+        lastChatText = adventureText[0];
+        if (lastChatText == adventureText[0])
         {
             yield return new WaitForSeconds(4);
-            if (tempText2 == adventureText[0])
+            if (lastChatText == adventureText[0])
             {
                 adventureText[0] = string.Empty;
             }
@@ -773,9 +771,6 @@ public class NetworkOptionsPause : MonoBehaviour
         PlayerPrefs.SetInt("EVENTSCHAPTER4", staticC.eventCounterChapter4);
     }
 	
-    public virtual void Main()
-    {
-    }
     public NetworkOptionsPause()
     {
         graphics = String.Empty;
@@ -808,8 +803,8 @@ public class NetworkOptionsPause : MonoBehaviour
         emotes = 2;
         score = String.Empty;
         hasWaited = true;
-        tempText = String.Empty;
-        tempText2 = String.Empty;
+        lastNetworkText = String.Empty;
+        lastChatText = String.Empty;
     }
     public GUISkin customSkin;
     public GUISkin customSkinHighlighted;
@@ -881,7 +876,7 @@ public class NetworkOptionsPause : MonoBehaviour
     private bool IsServer;
     private string score;
     private bool hasWaited;
-    private string tempText;
-    private string tempText2;
+    private string lastNetworkText;
+    private string lastChatText;
     private bool canType;
 }

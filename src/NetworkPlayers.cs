@@ -257,18 +257,16 @@ public class NetworkPlayers : MonoBehaviour
             if (Input.GetKeyDown(KeyCode.G))
             {
                 // G and H turn the player by 15° per press.
-                float yAngle = (transform.eulerAngles.y - 15);
                  Vector3 eulerAngles = transform.eulerAngles;
-                  eulerAngles.y = yAngle;
+                  eulerAngles.y -= 15;
                       transform.eulerAngles = eulerAngles;
             }
              else
             {
                     if (Input.GetKeyDown(KeyCode.H))
                     {
-                        float yAngle = (transform.eulerAngles.y + 15);
                         Vector3 eulerAngles = transform.eulerAngles;
-                        eulerAngles.y = yAngle;
+                        eulerAngles.y += 15;
                         transform.eulerAngles = eulerAngles;
                     }
              }

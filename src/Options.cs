@@ -9,9 +9,9 @@ public class Options : MonoBehaviour
 	
 	public GUISkin customSkinHighlighted = null;
 	
-	private float widthScale { get { return (float) (Screen.width / 480f); } }
+	private float widthScale { get { return Screen.width / 480f; } }
 	
-	private float heightScale { get { return (float) (Screen.height / 320f); } }
+	private float heightScale { get { return Screen.height / 320f; } }
 	
 	private bool showGUI = false;
 	
@@ -92,7 +92,7 @@ public class Options : MonoBehaviour
 		customSkin.label.fontSize = (int) (12f * heightScale);
 		selectLanguage();
 		updateyesno();
-		yield return new WaitForSeconds((float) 1);
+		yield return new WaitForSeconds(1f);
 		showGUI = true;
 	}
 	
@@ -114,7 +114,7 @@ public class Options : MonoBehaviour
 	
 	public virtual IEnumerator waitPress()
 	{
-		yield return new WaitForSeconds((float) 0.25f);
+		yield return new WaitForSeconds(0.25f);
 		currentPage = string.Empty;
 		status = 0;
 	}
@@ -352,7 +352,7 @@ public class Options : MonoBehaviour
 	public virtual IEnumerator wait()
 	{
 		hasWaited = false;
-		yield return new WaitForSeconds((float) 0.1f);
+		yield return new WaitForSeconds(0.1f);
 		hasWaited = true;
 	}
 	
@@ -474,9 +474,5 @@ public class Options : MonoBehaviour
 		{
 			invertInfox = no;
 		}
-	}
-	
-	public virtual void Main()
-	{
 	}
 }

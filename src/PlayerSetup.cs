@@ -84,7 +84,7 @@ public class PlayerSetup : MonoBehaviour
     public void OnGUI()
     {
         GUI.skin = customSkin;
-        inputField = GUI.TextField(new UnityEngine.Rect(140 * widthScale, 50 * heightScale, 200 * widthScale, 40 * heightScale), inputField, maxInput);
+        inputField = GUI.TextField(new Rect(140 * widthScale, 50 * heightScale, 200 * widthScale, 40 * heightScale), inputField, maxInput);
 
         // Character 3 in the non-full version makes status non-empty before the check below, which
         // hides Play for that frame.
@@ -99,7 +99,7 @@ public class PlayerSetup : MonoBehaviour
             // hasWaited is true; E and the character keys D and A count only while the name field
             // has no keyboard focus, so typing them writes the name. checkWords runs before
             // saving, so the stored name is always the filtered one.
-            if (GUI.Button(new UnityEngine.Rect(180 * widthScale, 230 * heightScale, 120 * widthScale, 40 * heightScale), play) || Input.GetKeyDown(KeyCode.JoystickButton0)
+            if (GUI.Button(new Rect(180 * widthScale, 230 * heightScale, 120 * widthScale, 40 * heightScale), play) || Input.GetKeyDown(KeyCode.JoystickButton0)
             || (GUIUtility.keyboardControl == 0 && Input.GetKeyDown(KeyCode.E)) || Input.GetKeyDown(KeyCode.Return) )
             {
                 if(hasWaited)
@@ -113,15 +113,15 @@ public class PlayerSetup : MonoBehaviour
                 }
             }
         }
-        else GUI.Label(new UnityEngine.Rect(90 * widthScale, 5 * heightScale, 390 * widthScale, 35 * heightScale), status);
+        else GUI.Label(new Rect(90 * widthScale, 5 * heightScale, 390 * widthScale, 35 * heightScale), status);
 
-        GUI.Label(new UnityEngine.Rect(240 * widthScale, 95 * heightScale, -60 * heightScale, 120 * heightScale), string.Empty, (selectedChar + string.Empty));
-        GUI.Label(new UnityEngine.Rect(240 * widthScale, 95 * heightScale, 60 * heightScale, 120 * heightScale), string.Empty, (selectedChar + string.Empty));
+        GUI.Label(new Rect(240 * widthScale, 95 * heightScale, -60 * heightScale, 120 * heightScale), string.Empty, (selectedChar + string.Empty));
+        GUI.Label(new Rect(240 * widthScale, 95 * heightScale, 60 * heightScale, 120 * heightScale), string.Empty, (selectedChar + string.Empty));
 
-        GUI.Label(new UnityEngine.Rect(310 * widthScale, 130 * heightScale, 100 * heightScale, 50 * heightScale), string.Empty, "arrowR");
+        GUI.Label(new Rect(310 * widthScale, 130 * heightScale, 100 * heightScale, 50 * heightScale), string.Empty, "arrowR");
         // Every input here moves forward through the cycle: 1→3→5, and 5+2 = 7 is greater than 5,
         // so it wraps to 1. All three previews are hidden before the new one is shown.
-        if (GUI.Button(new UnityEngine.Rect(0 * widthScale, 100 * heightScale, 480 * heightScale, 110 * heightScale), string.Empty, "blank") || Input.GetKeyDown(KeyCode.JoystickButton4)
+        if (GUI.Button(new Rect(0 * widthScale, 100 * heightScale, 480 * heightScale, 110 * heightScale), string.Empty, "blank") || Input.GetKeyDown(KeyCode.JoystickButton4)
         || Input.GetKeyDown(KeyCode.JoystickButton5) || (GUIUtility.keyboardControl == 0 && (Input.GetKeyDown(KeyCode.D) || Input.GetKeyDown(KeyCode.A))))
         {
             if(hasWaited)

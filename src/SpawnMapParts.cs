@@ -26,10 +26,10 @@ public class SpawnMapParts : MonoBehaviour
         while (spawned < numToSpawn)
         {
             // The integer range 0–3 gives four equally likely turns: 0, 90, 180 or 270°.
-            int randi2 = UnityEngine.Random.Range(0, 4);
-            if (randi2 == 0) rot = 0;
-            else if (randi2 == 1) rot = 90;
-            else if (randi2 == 2) rot = 180;
+            int turn = UnityEngine.Random.Range(0, 4);
+            if (turn == 0) rot = 0;
+            else if (turn == 1) rot = 90;
+            else if (turn == 2) rot = 180;
             else rot = 270;
 
             position = new Vector3(spawnPosX, 0, spawnPosZ);

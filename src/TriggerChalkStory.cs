@@ -77,7 +77,6 @@ public class TriggerChalkStory : MonoBehaviour
         yield return new WaitForSeconds(15f);
         this.collider.enabled = true;
         question.SetActive(true);
-        yield break;
     }
 
     public virtual void save()
@@ -200,6 +199,5 @@ public class TriggerChalkStory : MonoBehaviour
             sounds[28].audio.Stop();
             sounds[29].audio.Stop();
         }
-        yield break;
     }
 }

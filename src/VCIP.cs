@@ -74,13 +74,12 @@ public class VCIP : MonoBehaviour
         hasWaited = false;
         yield return new WaitForSeconds(3f);
         hasWaited = true;
-        yield break;
     }
 
     public virtual IEnumerator Start()
     {
-        widthScale = (float)Screen.width / 480f;
-        heightScale = (float)Screen.height / 320f;
+        widthScale = Screen.width / 480f;
+        heightScale = Screen.height / 320f;
         // Font sizes follow height only: on a 640 pixel tall screen, heightScale 2 gives 28 for
         // buttons and 22 for labels.
         customSkin.button.fontSize = (int)(14f * heightScale);
@@ -93,7 +92,6 @@ public class VCIP : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
             StartCoroutine(GetVC());
         }
-        yield break;
     }
 
     public virtual IEnumerator GetVC()
@@ -132,7 +130,6 @@ public class VCIP : MonoBehaviour
                 state = 4;
             }
         }
-        yield break;
     }
 
     public virtual IEnumerator GetIP()
@@ -167,7 +164,6 @@ public class VCIP : MonoBehaviour
             }
             StartCoroutine(completed());
         }
-        yield break;
     }
 
     public virtual IEnumerator completed()
@@ -177,7 +173,6 @@ public class VCIP : MonoBehaviour
         state = 8;
         yield return new WaitForSeconds(1.5f);
         Application.LoadLevel("PlayerSetup");
-        yield break;
     }
 
     public virtual IEnumerator retrying()
@@ -186,7 +181,6 @@ public class VCIP : MonoBehaviour
         // hasWaited turns true again.
         yield return new WaitForSeconds(2f);
         retries++;
-        yield break;
     }
 
     public virtual void OnGUI()

@@ -24,8 +24,7 @@ public class fadeInOut : MonoBehaviour
 			while (t < fadeSpeed) 
 			{
 				Color tempColor = myGui.color;
-				float tempA = Mathf.Lerp(0, 0.5f, t / fadeSpeed);
-				tempColor.a = tempA;
+				tempColor.a = Mathf.Lerp(0, 0.5f, t / fadeSpeed);
 				myGui.color = tempColor;
 				yield return null;
 				
@@ -40,8 +39,7 @@ public class fadeInOut : MonoBehaviour
 			while (t < fadeSpeed) 
 			{
 				Color tempColor = myGui.color;
-				float tempA = Mathf.Lerp(0.5f, 0, t / fadeSpeed);
-				tempColor.a = tempA;
+				tempColor.a = Mathf.Lerp(0.5f, 0, t / fadeSpeed);
 				myGui.color = tempColor;
 				yield return null;
 				
@@ -51,8 +49,4 @@ public class fadeInOut : MonoBehaviour
 			myGui.gameObject.SetActive(false);
 		}
 	}//End of IEnumerator
-	
-	public virtual void Main()
-	{
-	}
 }

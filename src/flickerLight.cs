@@ -32,7 +32,7 @@ public class flickerLight : MonoBehaviour
 	{
 		// With the default 0.95, about 95 of every 100 ticks pick the maximum and the rest drop to
 		// the minimum.
-		if ((UnityEngine.Random.Range(0f,1f) <= FluorescentFlicerPercent)) {
+		if (Random.Range(0f,1f) <= FluorescentFlicerPercent) {
 			light.intensity = FluorescentFlickerMax;
 		} else {
 			light.intensity = FluorescentFlickerMin;

@@ -12,12 +12,9 @@ public class guiTextureFontFix : MonoBehaviour {
 	public int justHeight; //in case you don't want to change width, only height
 	
 	/// <summary>
-	/// These are ratios against the 480x320 reference: a 960x640 screen gives 2 for both, and a
-	/// 1136x640 screen gives a width ratio of about 2.37 and a height ratio of 2.
+	/// Sets widthScale and heightScale, ratios against the 480x320 reference: a 960x640 screen
+	/// gives 2 for both, and a 1136x640 screen gives a width ratio of about 2.37 and a height ratio of 2.
 	/// </summary>
-	public guiTextureFontFix(){
-	}
-	
 	public virtual void Awake() 
 	{
 		widthScale = Screen.width/480f;
@@ -86,13 +83,9 @@ public class guiTextureFontFix : MonoBehaviour {
 		}
 		else if(justHeight==9 && staticC.totalScoreChapter3>=1)
 		{
-			float newAlpha = 0.1f; //so level select textures are faded after completion
 			Color color = guiTexture.color;
-			color.a = newAlpha;
+			color.a = 0.1f; //so level select textures are faded after completion
 			guiTexture.color = color;
 		}
-	}
-	
-	public virtual void Main() {
 	}
 }

@@ -6,10 +6,6 @@ public class lightsSet : MonoBehaviour
 {
 	private GameObject[] lightArray;
 
-	public lightsSet() //constructor
-	{
-	}
-	
 	public virtual void Start()
 	{
 		Debug.Log("Searching for Lights");
@@ -18,25 +14,14 @@ public class lightsSet : MonoBehaviour
 			Debug.Log("No lights found");
 		else
 		{
-			int i = 0;
-			GameObject[] temp = lightArray;
-			for (int count = temp.Length; i < count; i++)
+			foreach (GameObject lightObject in lightArray)
 			{
 				Debug.Log("Adjusting light shadows");
 				if(staticC.shadows == "Yes")
-					temp
-						[i] 
-						.GetComponent<Light>().shadows = LightShadows.Hard ;
+					lightObject.GetComponent<Light>().shadows = LightShadows.Hard ;
 				if(staticC.shadows == "No")
-					temp
-						[i] 
-						.GetComponent<Light>().shadows = LightShadows.None ;
+					lightObject.GetComponent<Light>().shadows = LightShadows.None ;
 			}
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
-		
 }
