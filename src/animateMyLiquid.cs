@@ -9,9 +9,6 @@ public class animateMyLiquid : MonoBehaviour
 {
 	public Material mat;
 	public float offset;
-	public animateMyLiquid ()
-	{
-	}
 
 	public virtual void Start ()
 	{
